@@ -1,0 +1,12 @@
+//Generate By PackageToolWindow 禁止修改该文件
+namespace QAssetBundle
+{
+    public class Uiadswaite_prefab
+    {
+        /// <summary>
+        /// Generated file; the tool rewrites it, so edit the bundle setup instead.
+        /// </summary>
+        public const string BundleName = "uiadswaite_prefab";
+        public const string UIADSWAITE = "uiadswaite";
+    } 
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using QFramework;
+
+namespace QFramework.Example
+{
+	public partial class UiBoothAddSucceedTipData : UIPanelData
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace QFramework.Example
+{
+	public class UiBoothUpStarData : UIPanelData
+	{
+		public UiBoothUpStarData()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace QFramework.Example
+{
+	public partial class UiLoginPhoneData : UIPanelData
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using QFramework;
+
+namespace QFramework.Example
+{
+	/// <summary>
+	/// Empty data for the rules panel.
+	/// </summary>
+	public class UiProsperousRuleData : UIPanelData
+	{
+	}
+}

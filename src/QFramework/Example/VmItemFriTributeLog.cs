@@ -1,0 +1,7 @@
+namespace QFramework.Example
+{
+	public class VmItemFriTributeLog: VmBase
+	{
+	}
+
+}

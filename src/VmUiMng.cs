@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Empty singleton; it holds no state.
+/// </summary>
+public class VmUiMng : QFramework.Singleton<VmUiMng>
+{
+
+}
