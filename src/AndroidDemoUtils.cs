@@ -4,6 +4,14 @@ using Tencent.GDT;
 public class AndroidDemoUtils
 {
     /// <summary>
+    /// A new empty view for a full-screen ad to draw into.
+    /// </summary>
+    public static AndroidJavaObject NewAdContainer()
+    {
+        return new AndroidJavaObject("android.widget.FrameLayout", AndroidJniHelper.GetAndroidActivity());
+    }
+
+    /// <summary>
     /// Attaches nativeView over the activity's content at wrap-content size: banners sit at bottom
     /// centre, anything else in the middle.
     /// </summary>

@@ -19,6 +19,13 @@ public class UiWebPageData : UIPanelData
 	/// </summary>
 	public float top = 0.09f;
 	public float buttom = 0.91f;
-	
+
+	/// <summary>
+	/// Values of urlOrHtml.
+	/// </summary>
+	public static class UrlOrHtml
+	{
+		public const int GetUrl = 0;
+	}
 }
 }

@@ -1,0 +1,60 @@
+using System;
+using QFramework;
+using QFramework.Example;
+
+/// <summary>
+/// 一个激励广告位: 展示时记下回调和按钮, 奖励时回调, 出错时还回按钮
+/// </summary>
+public class AdsReward
+{
+    public string AdsID;
+    /// <summary>
+    /// 同 AdsID
+    /// </summary>
+    public string IdAndroid
+    {
+        get { return AdsID; }
+    }
+
+    /// <summary>
+    /// 本次展示的点击次数
+    /// </summary>
+    public int IsShowOnce;
+
+    Action<string> mOnReward;
+    IBtn mBtn;
+
+    public AdsReward(string id)
+    {
+        AdsID = id;
+    }
+
+    public void SetCallBack(Action<string> onReward, IBtn btn)
+    {
+        mOnReward = onReward;
+        mBtn = btn;
+    }
+
+    public void DelOnReward(string id)
+    {
+        if (id != AdsID || mOnReward == null)
+        {
+            return;
+        }
+        var onReward = mOnReward;
+        mOnReward = null;
+        UIKit.HidePanel<UiAdsWaite>();
+        onReward(id);
+    }
+
+    public void DelOnError()
+    {
+        if (mOnReward == null)
+        {
+            return;
+        }
+        mOnReward = null;
+        mBtn?.SetEnable(true);
+        UIKit.HidePanel<UiAdsWaite>();
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace CL
+{
+    /// <summary>
+    /// 定时任务, 时间单位毫秒 (游戏时间)
+    /// </summary>
+    public class TimeUtil : MonoSingleton<TimeUtil>
+    {
+        public class TaskEvent
+        {
+            public Action Action;
+            public int Delay;
+            public float TimeRun;
+
+            public TaskEvent(Action action, int delay)
+            {
+                Action = action;
+                Delay = delay;
+            }
+        }
+
+        readonly List<TaskEvent> mTasks = new List<TaskEvent>();
+
+        public void AddSchedule(Action action, int delay)
+        {
+            AddSchedule(new TaskEvent(action, delay));
+        }
+
+        public void AddSchedule(TaskEvent task)
+        {
+            task.TimeRun = Time.time + task.Delay / 1000f;
+            mTasks.Add(task);
+        }
+
+        void Update()
+        {
+            // 任务中可能再添加任务, 所以先取出到期的
+            var due = mTasks.FindAll(t => t.TimeRun <= Time.time);
+            mTasks.RemoveAll(t => t.TimeRun <= Time.time);
+            foreach (var task in due)
+            {
+                task.Action();
+            }
+        }
+    }
+}

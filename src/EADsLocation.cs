@@ -1,0 +1,7 @@
+/// <summary>
+/// 激励广告位 (AdsMgr.IdReward 的第一维)
+/// </summary>
+public enum EADsLocation
+{
+    DoubleIncome = 6,
+}
