@@ -79,18 +79,37 @@ public class BridgeAndroid : MonoSingleton<BridgeAndroid>
         Activity.Call("weChatShareImage", scene, image, thumb);
     }
 
+    string mKsAdsId;
+
     /// <summary>
-    /// 快手激励视频, 安卓端把 SDK 回调 (EventAds 的 json) 发给 OnKsRewardVideo
+    /// 快手激励视频, 安卓端把 SDK 回调发给 OnKsRewardVideo: rewarded, closed, error:code:msg
     /// </summary>
     public void ShowKsRewardVideo(string id)
     {
-        Activity.Call("showKsRewardVideo", id, gameObject.name, nameof(OnKsRewardVideo));
+        mKsAdsId = id;
+        Activity.Call("showKsRewardAd", id, gameObject.name, nameof(OnKsRewardVideo));
     }
 
-    void OnKsRewardVideo(string json)
+    void OnKsRewardVideo(string msg)
     {
-        var ea = JsonUtility.FromJson<EventAds>(json);
-        ea.platform = (int)FromAdsPlatForm.Kuais;
+        var parts = msg.Split(new[] { ':' }, 3);
+        var ea = new EventAds() { platform = (int)FromAdsPlatForm.Kuais, IdAndroid = mKsAdsId };
+        switch (parts[0])
+        {
+            case "rewarded":
+                ea.OnReward = true;
+                break;
+            case "closed":
+                ea.OnClose = true;
+                break;
+            case "error":
+                ea.OnError = true;
+                ea.MsgCode = parts[1];
+                ea.MsgError = parts[2];
+                break;
+            default:
+                return;
+        }
         TypeEventSystem.Send(ea);
     }
 

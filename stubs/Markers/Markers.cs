@@ -28,4 +28,3 @@ namespace UnityEngine.Rendering { internal class Marker { } }
 namespace UnityEngine.Assertions { internal class Marker { } }
 namespace XLua { internal class Marker { } }
 /// <summary>Imported with "using static" by the rank page, which uses none of its members.</summary>
-public static class ServerType { }
