@@ -15,7 +15,7 @@ namespace QFramework.Example
 	/// Sell-order panel; every widget is driven through the binding set to the shared VmSellView,
 	/// so state lives in the view model, not here.
 	/// </summary>
-	public class UiSellView : UIPanel
+	public partial class UiSellView : UIPanel
 	{
 		public CL.CUiList mOderList;
 		public CL.CUiList mListRare;
