@@ -301,7 +301,7 @@ public class DataMng : MonoSingleton<DataMng>
 
     public void SaveUser()
     {
-        DataBase.Save<ItemUserInfo>(mUserInfo);
+        CL.DataBase.Save<ItemUserInfo>(mUserInfo);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ public class DataMng : MonoSingleton<DataMng>
             mUserData = new DataMine();
             mUserData.UserID = id;
             MonoSingleton<DataMng>.Instance.mUserInfo.boothList = null;
-            DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
+            CL.DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
             DataMng.SaveData();
             // Delay is 2000 ms.
             MonoSingleton<TimeUtil>.Instance.AddSchedule(() => { MonoSingleton<BridgeAndroid>.Instance.AliGetDiviceToken(); }, 2000); // 延时2秒等程序显示需用到ID
@@ -678,7 +678,7 @@ public class DataMng : MonoSingleton<DataMng>
         }
         set
         {
-            DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
+            CL.DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
             string Perc = "";
             string Lg = "";
             ulong data = value;

@@ -128,7 +128,7 @@ public class GameMng : MonoSingleton<GameMng>
         if (Input.GetKeyDown(KeyCode.H))
         {
             var coin = DataMng.Instance.HomeIndex.GetNpcReward(1).num;
-            VmCenter.GetVm<VmTakeoutGet>().ShowTakeoutGet(coin);
+            VmCenter.GetVm<VmTakeoutGet>().ShowTakeoutGet(coin, "");
         }
         
         Input.GetKeyDown(KeyCode.I);

@@ -82,7 +82,7 @@ public class PdMain : MyProcedure
 
 	void AudioInit()
 	{
-		DataBase.Read(ref DataMng.Instance.mMusicConfig);
+		CL.DataBase.Read(ref DataMng.Instance.mMusicConfig);
 		AudioManager.Instance.ActiveAudioManager();
 		AudioManager.SetActive(DataMng.Instance.mMusicConfig.bgm == 1);
 	}

@@ -51,7 +51,7 @@ public class PdPreload : MyProcedure
 			{
 				// Marks the bundles as present and saves this, so the mark survives a restart.
 				DataMng.Instance.mResConfig.VersionAbAndroid = 1;
-				DataBase.Save(DataMng.Instance.mResConfig);
+				CL.DataBase.Save(DataMng.Instance.mResConfig);
 				Debug.Log("Ads");
 			}
 			else

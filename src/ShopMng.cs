@@ -31,7 +31,7 @@ public class ShopMng : QFramework.MonoSingleton<ShopMng>
     {
         // Needs at least six children, each with a ShopBase, or the lookups fail.
         mShops = new ShopBase[6];
-        DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
+        CL.DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
         for (int i = 0; i < 6; i++)
         {
             mShops[i] = transform.GetChild(i).GetComponent<ShopBase>();
@@ -70,7 +70,7 @@ public class ShopMng : QFramework.MonoSingleton<ShopMng>
     public int RollShopIndex()
     {
         List<int> lis = new List<int>();
-        DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
+        CL.DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
         for (int i = 0, length = QFramework.MonoSingleton<DataMng>.Instance.mUserInfo.boothList.Count; i < length; i++)
         {
             if (QFramework.MonoSingleton<DataMng>.Instance.mUserInfo.boothList[i].status)
@@ -93,7 +93,7 @@ public class ShopMng : QFramework.MonoSingleton<ShopMng>
     public int RollShopIndexEx2end()
     {
         List<int> lis = new List<int>();
-        DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
+        CL.DataBase.Read(ref QFramework.MonoSingleton<DataMng>.Instance.mUserInfo);
         for (int i = 0, length = QFramework.MonoSingleton<DataMng>.Instance.mUserInfo.boothList.Count-2; i < length; i++)
         {
             if (QFramework.MonoSingleton<DataMng>.Instance.mUserInfo.boothList[i].status)

@@ -277,7 +277,7 @@ public class VmBtn : ViewModelBase, IBtn
     /// Colours only change when the colour constructor was used; otherwise only Interactable is
     /// set.
     /// </summary>
-    public void SetEnable(bool b)
+    public void SetEnable(bool b = true)
     {
         Interactable.Value = b;
         if (bColor)

@@ -70,10 +70,10 @@ public class WebCenter : Singleton<WebCenter>
         {
             // The stored user record is read first, so only user_id and user_token are replaced
             // and its other saved fields survive the save.
-            DataBase.Read(ref DataMng.Instance.mUserInfo);
+            CL.DataBase.Read(ref DataMng.Instance.mUserInfo);
             DataMng.Instance.mUserInfo.user_id = info.data.userinfo.user_id;
             DataMng.Instance.mUserInfo.user_token = info.data.userinfo.user_token;
-            DataBase.Save(DataMng.Instance.mUserInfo);
+            CL.DataBase.Save(DataMng.Instance.mUserInfo);
 
             // The token and user id are assigned before the loading procedure event is sent.
             WebUtil.user_token = info.data.userinfo.user_token;
@@ -102,10 +102,10 @@ public class WebCenter : Singleton<WebCenter>
         var info = await WebUtil.Instance.RequestPost<InfoWechatRegister>("user/user_apple_login", strData);
         if (1 == info.code)
         {
-            DataBase.Read(ref DataMng.Instance.mUserInfo);
+            CL.DataBase.Read(ref DataMng.Instance.mUserInfo);
             DataMng.Instance.mUserInfo.user_id = info.data.userinfo.user_id;
             DataMng.Instance.mUserInfo.user_token = info.data.userinfo.user_token;
-            DataBase.Save(DataMng.Instance.mUserInfo);
+            CL.DataBase.Save(DataMng.Instance.mUserInfo);
 
             WebUtil.user_token = info.data.userinfo.user_token;
 
@@ -139,10 +139,10 @@ public class WebCenter : Singleton<WebCenter>
         {
             // The login page is popped only on success, so a failed code leaves the user on it.
             Navigation.Pop();
-            DataBase.Read(ref DataMng.Instance.mUserInfo);
+            CL.DataBase.Read(ref DataMng.Instance.mUserInfo);
             DataMng.Instance.mUserInfo.user_id = info.data.userinfo.user_id;
             DataMng.Instance.mUserInfo.user_token = info.data.userinfo.user_token;
-            DataBase.Save(DataMng.Instance.mUserInfo);
+            CL.DataBase.Save(DataMng.Instance.mUserInfo);
 
             WebUtil.user_token = info.data.userinfo.user_token;
 
@@ -182,10 +182,10 @@ public class WebCenter : Singleton<WebCenter>
         if (1 == info.code)
         {
             Navigation.Pop();
-            DataBase.Read(ref DataMng.Instance.mUserInfo);
+            CL.DataBase.Read(ref DataMng.Instance.mUserInfo);
             DataMng.Instance.mUserInfo.user_id = info.data.userinfo.user_id;
             DataMng.Instance.mUserInfo.user_token = info.data.userinfo.user_token;
-            DataBase.Save(DataMng.Instance.mUserInfo);
+            CL.DataBase.Save(DataMng.Instance.mUserInfo);
 
             WebUtil.user_token = info.data.userinfo.user_token;
 
@@ -492,7 +492,7 @@ public class WebCenter : Singleton<WebCenter>
         // updated and the user info is persisted, so the rental survives a restart.
         DataMng.Instance.HomeIndex.data.booth[mData.type] = mData;
         DataMng.Instance.mUserInfo.boothList[mData.type] = mData;
-        DataBase.Save(DataMng.Instance.mUserInfo);
+        CL.DataBase.Save(DataMng.Instance.mUserInfo);
 
         // Guide steps 1 and 4 are the rental steps. Each hides its own guide prompt.
         if (DataMng.mUserData.StepCurNovice == 1)

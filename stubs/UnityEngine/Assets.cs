@@ -32,6 +32,7 @@ namespace UnityEngine
         }
         public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
         public Color GetPixel(int x, int y) { return mPixels[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)]; }
+        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * width), (int)(v * height)); }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) mPixels[y * width + x] = c; }
         public Color[] GetPixels() { return mPixels.Select(p => (Color)p).ToArray(); }
         public Color[] GetPixels(int x, int y, int w, int h)

@@ -165,7 +165,6 @@ namespace UnityEngine
                 if (e.Due > Time.time || !sInvokes.Contains(e)) continue;
                 if (e.Owner.mDestroyed) { sInvokes.Remove(e); continue; }
                 if (e.Repeat > 0f) e.Due += e.Repeat; else sInvokes.Remove(e);
-                if (!e.Owner.gameObject.activeInHierarchy && e.Repeat > 0f) continue;
                 var m = Messages.Find(e.Owner.GetType(), e.Method);
                 if (m == null) { Debug.LogError("Trying to Invoke method: " + e.Owner.GetType().Name + "." + e.Method + " couldn't be called."); continue; }
                 Guard(() => m.Invoke(e.Owner, m.GetParameters().Length == 0 ? null : new object[] { null }));

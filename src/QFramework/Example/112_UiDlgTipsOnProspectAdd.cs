@@ -38,7 +38,7 @@ namespace QFramework.Example
 			// reads past the end.
 			if (list.Count <= MonoSingleton<DataMng>.Instance.mUserInfo.IndexTipsLuckDraw) {
 				MonoSingleton<DataMng>.Instance.mUserInfo.IndexTipsLuckDraw = list.Count - 1;
-				DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
+				CL.DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
 			}
 			// Walks thresholds from the start up to the saved index; the first threshold that the
 			// remainder reaches opens the dialog.
@@ -60,7 +60,7 @@ namespace QFramework.Example
 					// Moves the saved index down to i - 1, so later calls look only at the
 					// thresholds before this one.
 					MonoSingleton<DataMng>.Instance.mUserInfo.IndexTipsLuckDraw = i - 1;
-					DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
+					CL.DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
 					break;
 				}
 			}

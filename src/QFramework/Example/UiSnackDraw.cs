@@ -76,7 +76,7 @@ public TextMeshProUGUI BtnTxt;
 			// Setting the index to int.MaxValue and saving right away keeps the draw tip from
 			// being offered again, even across restarts.
 			DataMng.Instance.mUserInfo.IndexTipsLuckDraw = int.MaxValue;
-			DataBase.Save(DataMng.Instance.mUserInfo);
+			CL.DataBase.Save(DataMng.Instance.mUserInfo);
 			// Beginners get the sale panel raised alongside the draw panel.
 			if (DataMng.Instance.IsGreenHand())
 			{

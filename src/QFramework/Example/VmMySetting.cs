@@ -49,7 +49,7 @@ namespace QFramework.Example
             // on init, then turns audio on or off at once.
             TogMusic.DelOnTog = (IsOn) =>
             {
-                DataBase.Save(new MusicConfig()
+                CL.DataBase.Save(new MusicConfig()
                 {
                     bgm = IsOn ? 1 : 0
                 });
@@ -138,7 +138,7 @@ namespace QFramework.Example
                     ModelUser.Instance.UserId = "";
 
                     MonoSingleton<DataMng>.Instance.mUserInfo.user_token = "";
-                    DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
+                    CL.DataBase.Save(MonoSingleton<DataMng>.Instance.mUserInfo);
                 }
                 #endregion 客户主动退出
                 // Teardown order matters: panels and view models go first, then the singletons
