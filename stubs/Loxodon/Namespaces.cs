@@ -1,0 +1,25 @@
+// Stand-in for the Loxodon namespaces that the game imports but takes nothing from.
+namespace Loxodon.Framework { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Collections { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Contexts { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Converters { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Converters.Expressions { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Enums { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Extensions { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Proxy { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Proxy.Targets { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.Proxys { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Binding.ViewModels { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Bindings { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Bindings.Varieties { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Commands { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Contexts { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Execution { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Interactivity { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Localizations { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Messaging { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Observables { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.ViewModels.Converters { internal static class NamespaceMarker { } }
+namespace Loxodon.Framework.Views { internal static class NamespaceMarker { } }
+namespace Loxodon.Log { internal static class NamespaceMarker { } }
+namespace Loxodon.Template { internal static class NamespaceMarker { } }
