@@ -17,7 +17,7 @@ namespace Loxodon.Framework.Binding
         {
             var context = BindingContext.Of(behaviour);
             context.SetDataContext(dataContext);
-            return new BindingSet<TBehaviour, TSource>(context, behaviour);
+            return new BindingSet<TBehaviour, TSource>(context);
         }
     }
 
@@ -33,7 +33,7 @@ namespace Loxodon.Framework.Binding.Builder
         readonly BindingContext mContext;
         readonly List<LiveBinding> mPending = new List<LiveBinding>();
 
-        internal BindingSet(BindingContext context, TTarget owner) { mContext = context; }
+        internal BindingSet(BindingContext context) { mContext = context; }
 
         /// <summary>Starts a binding whose target is the given object (a component, a GameObject, the view itself).</summary>
         public BindingBuilder<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget target) where TChildTarget : class
