@@ -46,30 +46,30 @@ public class AdsMgr : Singleton<AdsMgr>
         Singleton<UnionExample>.Instance.InitSDK();
     }
 
-    public void ShowAdsForReward(int pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(int pos, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
-        ShowAdsForReward(IdReward[pos, AdsTypeReward], onReward, btn);
+        ShowAdsForReward(IdReward[pos, AdsTypeReward], onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(AdsPos pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(AdsPos pos, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(EADsLocation pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(EADsLocation pos, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(Youmi_Id pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(Youmi_Id pos, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
     /// <summary>
-    /// 按广告 id 展示, 看完回调 onReward(广告 id), 失败还回按钮
+    /// 按广告 id 展示, 看完回调 onReward(广告 id), 失败还回按钮并回调 onError
     /// </summary>
-    public void ShowAdsForReward(string adsId, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(string adsId, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
         UIKit.OpenPanel<UiAdsWaite>(UILevel.PopUI);
         string key = AdsTypeReward + "#" + adsId;
@@ -89,7 +89,7 @@ public class AdsMgr : Singleton<AdsMgr>
             }
             mRewards.Add(key, mCurrent);
         }
-        mCurrent.SetCallBack(onReward, btn);
+        mCurrent.SetCallBack(onReward, btn, onError);
         switch (mCurrent)
         {
             case GroMore_Reward groMore:

@@ -23,16 +23,18 @@ public class AdsReward
 
     Action<string> mOnReward;
     IBtn mBtn;
+    CallBack mOnError;
 
     public AdsReward(string id)
     {
         AdsID = id;
     }
 
-    public void SetCallBack(Action<string> onReward, IBtn btn)
+    public void SetCallBack(Action<string> onReward, IBtn btn, CallBack onError)
     {
         mOnReward = onReward;
         mBtn = btn;
+        mOnError = onError;
     }
 
     public void DelOnReward(string id)
@@ -56,5 +58,6 @@ public class AdsReward
         mOnReward = null;
         mBtn?.SetEnable(true);
         UIKit.HidePanel<UiAdsWaite>();
+        mOnError?.Invoke();
     }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using UnityEngine.UI;
-public class CLMath
+public static class CLMath
 {
     //抛硬币
     public static bool RollCoin() 
@@ -139,7 +139,7 @@ public class CLMath
             + date.Month * 100
             + date.Day;
     }
-    public static string LongDateTimeToDateTimeString(long longDateTime
+    public static string LongDateTimeToDateTimeString(this long longDateTime
         , string type = "yyyy-MM-dd HH:mm:ss"
         ) 
     {

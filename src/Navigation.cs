@@ -30,9 +30,9 @@ public class Navigation
 		UIKit.OpenPanel<UiNavigation>(UILevel.PopUI);
 	}
 
-	public static void Push<T>(IUIData uiData) where T : UIPanel
+	public static void Push<T>(IUIData data) where T : UIPanel
 	{
-		Push<T>(UILevel.Common, uiData);
+		Push<T>(UILevel.Common, data);
 	}
 
 	public static void Pop()

@@ -105,7 +105,7 @@ public class PdLoading : MyProcedure
 				}
 				DataMng.Instance.mUserInfo.boothList = ret.data.booth;
 				//设置费用等级
-				for (var i = 0; i < DataMng.Instance.mUserInfo.boothList.Count - 1; i++)
+				for (var i = 0; i < DataMng.Instance.mUserInfo.boothList.Count; i++)
 				{
 					DataMng.Instance.mUserInfo.boothList[i].level_fee =
 						DataMng.Instance.GetCoinByLevel(DataMng.Instance.mUserInfo.boothList[i].level,

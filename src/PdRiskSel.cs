@@ -238,11 +238,11 @@ public class PdRiskSelOne : MyProcedure
                 }
                 else if (mItemSel.type == "diamond")
                 {
-                    MonoSingleton<DataMng>.Instance.mExlporeDiamond += mItemSel.number;
+                    MonoSingleton<DataMng>.Instance.mExlporeDiamond += (long)mItemSel.number;
                 }
                 else if (mItemSel.type == "prosperity")
                 {
-                    MonoSingleton<DataMng>.Instance.mExlporeProsperity += mItemSel.number;
+                    MonoSingleton<DataMng>.Instance.mExlporeProsperity += (long)mItemSel.number;
                 }
                 else
                 {

@@ -12,10 +12,10 @@ namespace CL
         public class TaskEvent
         {
             public Action Action;
-            public int Delay;
+            public long Delay;
             public float TimeRun;
 
-            public TaskEvent(Action action, int delay)
+            public TaskEvent(Action action, long delay)
             {
                 Action = action;
                 Delay = delay;
@@ -24,7 +24,7 @@ namespace CL
 
         readonly List<TaskEvent> mTasks = new List<TaskEvent>();
 
-        public void AddSchedule(Action action, int delay)
+        public void AddSchedule(Action action, long delay)
         {
             AddSchedule(new TaskEvent(action, delay));
         }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Loxodon.Framework.Binding;
+using Loxodon.Framework.Binding.Builder;
 
 namespace QFramework.Example
 {

@@ -1,6 +1,7 @@
 using QFramework;
 using QFramework.Example;
 using UnityEngine;
+using Loxodon.Framework.Binding;
 using UnityEngine.UI;
 
 namespace QFramework.Example

@@ -8,9 +8,10 @@ namespace QFramework.Example
 	using global::CL;
 
 	/// <summary>
-	/// Empty data class for the purchase-success panel.
+	/// Data of the purchase-success panel: the panel itself, set when it opens.
 	/// </summary>
 	public class UiShopBuySucceedData : UIPanelData
 	{
+		public UiShopBuySucceed UiShopBuySucceedView;
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using QFramework;
 using Loxodon.Framework.Binding.Builder;
+using Loxodon.Framework.Binding;
 using UnityEngine.UI;
 using CL;
 using TMPro;

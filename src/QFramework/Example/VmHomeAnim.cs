@@ -30,7 +30,7 @@ namespace QFramework.Example
                     break;
             }
         }
-        public void ShowUi(string sign, float num, int type)
+        public void ShowUi(string sign, float num, int type = 0)
         {
             UiHomeAnim ui = UIKit.OpenPanel<UiHomeAnim>(UILevel.PopUI);
             ui.transform.SetAsLastSibling();
