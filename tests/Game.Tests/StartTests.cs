@@ -1,0 +1,43 @@
+// J1: the start and the version check, from AppStart to the login screen or the must-update screen.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests
+    {
+        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
+
+        [Fact]
+        public void BootsToTheLoginScreen()
+        {
+            using var game = new GameSession();
+            game.Wait(3);
+            var screen = Lines(game.Show());
+            Assert.Contains("== UiLogin", screen);
+            Assert.Contains("UiLogin/BtnLoginWechat [Button]", screen);
+            Assert.Contains("== UiUserAgree", screen);
+            Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/initParams");
+        }
+
+        [Fact]
+        public void NewerServerVersionAsksForTheUpdate()
+        {
+            var answer = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", "index", "initParams.json")));
+            answer["data"]["version"] = "9.9.9";
+            using var game = new GameSession(server => server.SetAnswer("index/initParams", answer.ToJsonString()));
+            game.Wait(3);
+            var screen = Lines(game.Show());
+            Assert.Contains("== UiMustUpdate", screen);
+            Assert.DoesNotContain("== UiLogin", screen);
+            Assert.Contains("UiMustUpdate/BtnUpdate [Button]", screen);
+
+            Assert.Equal("", game.Run("click UiMustUpdate/BtnUpdate"));
+            game.Wait(3);
+            Assert.Contains("UiMustUpdate/Progress [Slider] 1", Lines(game.Show()));
+        }
+    }
+}
