@@ -12,5 +12,6 @@ namespace QFramework.Example
 	/// </summary>
 	public class UiShopBuySucceedData : UIPanelData
 	{
+		public UiShopBuySucceed UiShopBuySucceedView;
 	}
 }

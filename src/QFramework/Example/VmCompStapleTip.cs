@@ -57,9 +57,9 @@ namespace QFramework.Example
         public void UpdateSuccTip(ItemStaple item)
         {
             TxtTitle.Value = "合成成功";
-            // Shows the next-level thumb, while the level text uses item.level as passed in.
+            // Shows the composed next level: its thumb and level.
             IconComp.Value = item.next_thumb; 
-            TxtCompLv.Value = item.level +"级";
+            TxtCompLv.Value = (item.level + 1) +"级";
             TxtCompTip.Value = "恭喜！合成成功！";
             IsSucc.Value = true;
             isFail.Value = false;

@@ -16,8 +16,7 @@ public class VmTxtTip : VmBase
     /// </summary>
     public VmBool ShowClose=new VmBool(true);
     /// <summary>
-    /// Kept across calls: a null callBack in InitTxtTip does not clear it, so a later dialog can
-    /// run an earlier callback.
+    /// Set by every InitTxtTip, so a tip without a callback does not run an earlier tip's one.
     /// </summary>
     CallBack DoneCallback;
     public VmTxtTip()
@@ -50,10 +49,7 @@ public class VmTxtTip : VmBase
         BlackBg.Push<UiTxtTip>();
         TxtContent.Value = content;
         TxtTitle.Value = title;
-        if (callBack!=null)
-        {
-            DoneCallback = callBack;
-        }
+        DoneCallback = callBack;
         ShowClose.Value = showClose;
         TxtBtnConfirm.Value = txtConfirm;
     }
