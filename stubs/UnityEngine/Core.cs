@@ -143,9 +143,9 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             var name = Path.GetFileName(path);
-            if (type == typeof(TextAsset))
+            var file = Find(path);
+            if (type == typeof(TextAsset) || type == typeof(Object) && file != null)
             {
-                var file = Find(path);
                 return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = name };
             }
             if (type == typeof(Sprite)) return Sprite.Blank(name);

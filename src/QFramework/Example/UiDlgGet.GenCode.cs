@@ -56,6 +56,7 @@ namespace QFramework.Example
 			// Only the coin text goes through CoinRate; the amount handed to the claim animation
 			// below is still the raw num.
 			TxtGetNum.Value = "恭喜获得<color=#DF6643>" + MonoSingleton<DataMng>.Instance.CoinRate(num) + "</color>金币";
+			BtnClose.DelOnBtn = () => { BtnClose.SetEnable(true); UIKit.HidePanel<UiDlgGet>(); callback.DoIfNotNull(_ => callback()); };
 			// The handler is replaced on every call, so only the latest dialog's callback ever
 			// runs.
 			BtnGet.DelOnBtn=()=>
@@ -79,6 +80,7 @@ namespace QFramework.Example
 			GoImgBg.Value = false;
 			Icon.Value = "fanrongdu_da"; //把图片换成繁荣度图片
 			TxtGetNum.Value="恭喜获得<color=#DF6643>"+num+"</color>繁荣度";
+			BtnClose.DelOnBtn = () => { BtnClose.SetEnable(true); UIKit.HidePanel<UiDlgGet>(); callback.DoIfNotNull(_ => callback()); };
 			BtnGet.DelOnBtn=()=>
 			{
 				BtnGet.SetEnable(true);
@@ -98,6 +100,7 @@ namespace QFramework.Example
 			GoImgBg.Value = false;
 			Icon.Value = "zuanshi_da"; //把图片换成钻石图片
 			TxtGetNum.Value="恭喜获得<color=#DF6643>"+num+"</color>钻石";
+			BtnClose.DelOnBtn = () => { BtnClose.SetEnable(true); UIKit.HidePanel<UiDlgGet>(); callback.DoIfNotNull(_ => callback()); };
 			BtnGet.DelOnBtn = () =>
 			{
 				BtnGet.SetEnable(true);
