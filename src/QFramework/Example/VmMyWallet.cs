@@ -189,7 +189,7 @@ namespace QFramework.Example
             }
 
             // 0.3提现不需要弹框
-            if (CurItem.Money.Value == 0.3)
+            if (CurItem.Money.Value == 0.3f)
             {
                 WebCenter.Instance.AsyncWithdraw(BtnWithdraw, CurItem.MoneyId.Value, ModelUser.Instance.UserRealname);
                 return;
