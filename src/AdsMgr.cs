@@ -24,7 +24,10 @@ public class AdsMgr : Singleton<AdsMgr>
     /// </summary>
     public string[,] IdReward = new string[20, 5];
 
-    readonly Dictionary<string, AdsReward> mRewards = new Dictionary<string, AdsReward>();
+    /// <summary>
+    /// 每个平台一个激励广告对象 (它们都收到每个 EventAds, 多个同平台对象会重复上报)
+    /// </summary>
+    readonly Dictionary<int, AdsReward> mRewards = new Dictionary<int, AdsReward>();
     AdsReward mCurrent;
     GroMore_Banner mBanner = new GroMore_Banner();
 
@@ -46,34 +49,33 @@ public class AdsMgr : Singleton<AdsMgr>
         Singleton<UnionExample>.Instance.InitSDK();
     }
 
-    public void ShowAdsForReward(int pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(int pos, Action<string> onReward, IBtn btn = null, Action onError = null)
     {
-        ShowAdsForReward(IdReward[pos, AdsTypeReward], onReward, btn);
+        ShowAdsForReward(IdReward[pos, AdsTypeReward], onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(AdsPos pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(AdsPos pos, Action<string> onReward, IBtn btn = null, Action onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(EADsLocation pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(EADsLocation pos, Action<string> onReward, IBtn btn = null, Action onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
-    public void ShowAdsForReward(Youmi_Id pos, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(Youmi_Id pos, Action<string> onReward, IBtn btn = null, Action onError = null)
     {
-        ShowAdsForReward((int)pos, onReward, btn);
+        ShowAdsForReward((int)pos, onReward, btn, onError);
     }
 
     /// <summary>
-    /// 按广告 id 展示, 看完回调 onReward(广告 id), 失败还回按钮
+    /// 按广告 id 展示, 看完回调 onReward(广告 id), 失败还回按钮并回调 onError
     /// </summary>
-    public void ShowAdsForReward(string adsId, Action<string> onReward, IBtn btn = null)
+    public void ShowAdsForReward(string adsId, Action<string> onReward, IBtn btn = null, Action onError = null)
     {
         UIKit.OpenPanel<UiAdsWaite>(UILevel.PopUI);
-        string key = AdsTypeReward + "#" + adsId;
-        if (!mRewards.TryGetValue(key, out mCurrent))
+        if (!mRewards.TryGetValue(AdsTypeReward, out mCurrent))
         {
             switch ((FromAdsPlatForm)AdsTypeReward)
             {
@@ -87,9 +89,10 @@ public class AdsMgr : Singleton<AdsMgr>
                     mCurrent = new RewardVideo(adsId);
                     break;
             }
-            mRewards.Add(key, mCurrent);
+            mRewards.Add(AdsTypeReward, mCurrent);
         }
-        mCurrent.SetCallBack(onReward, btn);
+        mCurrent.AdsID = adsId;
+        mCurrent.SetCallBack(onReward, btn, onError);
         switch (mCurrent)
         {
             case GroMore_Reward groMore:
@@ -99,7 +102,8 @@ public class AdsMgr : Singleton<AdsMgr>
                 MonoSingleton<BridgeAndroid>.Instance.ShowKsRewardVideo(adsId);
                 break;
             case RewardVideo video:
-                video.ShowRewardVideoAd();
+                // 展示过的广告不能再展示, 每次重新加载, 缓存好后自动展示
+                video.LoadRewardVideoAd();
                 break;
         }
     }

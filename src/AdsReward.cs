@@ -23,16 +23,18 @@ public class AdsReward
 
     Action<string> mOnReward;
     IBtn mBtn;
+    Action mOnError;
 
     public AdsReward(string id)
     {
         AdsID = id;
     }
 
-    public void SetCallBack(Action<string> onReward, IBtn btn)
+    public void SetCallBack(Action<string> onReward, IBtn btn, Action onError)
     {
         mOnReward = onReward;
         mBtn = btn;
+        mOnError = onError;
     }
 
     public void DelOnReward(string id)
@@ -43,7 +45,7 @@ public class AdsReward
         }
         var onReward = mOnReward;
         mOnReward = null;
-        UIKit.HidePanel<UiAdsWaite>();
+        HideWaite();
         onReward(id);
     }
 
@@ -55,6 +57,24 @@ public class AdsReward
         }
         mOnReward = null;
         mBtn?.SetEnable(true);
+        HideWaite();
+        mOnError?.Invoke();
+    }
+
+    /// <summary>
+    /// 隐藏等待界面并取消它的超时; 超时时由界面自己提示"广告加载失败"后隐藏
+    /// </summary>
+    static void HideWaite()
+    {
+        if (AdsMgr.IsOffTime)
+        {
+            return;
+        }
+        var panel = UIKit.GetPanel<UiAdsWaite>();
+        if (panel != null)
+        {
+            panel.CancelInvoke();
+        }
         UIKit.HidePanel<UiAdsWaite>();
     }
 }

@@ -48,7 +48,7 @@ public class UiItemAiOutside : PoolObj
         // Safe because the queue is refilled above when empty.
         MyName = QueNames.Dequeue();
         Debug.LogError("sssss3  " + QueNames.Count);
-        mDragonBone = CL.MonoSingleton<ResManager>.Instance.SetADragonBone(MyName,transform) ;
+        mDragonBone = CL.MonoSingleton<ResManager>.Instance.SetADragonBone(MyName,transform,true) ;
         mDragonBone.animation.Play("walk", -1);
         gameObject.SetActive(true);
         this.LocalScale(1);

@@ -44,7 +44,7 @@ public class WebCenter : Singleton<WebCenter>
             msg = msg.Replace("\"", "");
         }
 
-        var strData = $"type ={type}&ads_id={ads}&code={code}&msg={msg}";
+        var strData = $"type={type}&ads_id={ads}&code={code}&msg={msg}";
         var info = await WebUtil.Instance.RequestPost<InfoTiny>("ads/push", ExternMethod.GetJsonArgs(strData));
         if (info.success)
         {

@@ -24,9 +24,9 @@ namespace CL
 
         readonly List<TaskEvent> mTasks = new List<TaskEvent>();
 
-        public void AddSchedule(Action action, int delay)
+        public void AddSchedule(Action action, long delay)
         {
-            AddSchedule(new TaskEvent(action, delay));
+            AddSchedule(new TaskEvent(action, (int)delay));
         }
 
         public void AddSchedule(TaskEvent task)
