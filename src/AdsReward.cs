@@ -23,14 +23,14 @@ public class AdsReward
 
     Action<string> mOnReward;
     IBtn mBtn;
-    Action mOnError;
+    CallBack mOnError;
 
     public AdsReward(string id)
     {
         AdsID = id;
     }
 
-    public void SetCallBack(Action<string> onReward, IBtn btn, Action onError)
+    public void SetCallBack(Action<string> onReward, IBtn btn, CallBack onError)
     {
         mOnReward = onReward;
         mBtn = btn;

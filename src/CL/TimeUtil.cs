@@ -12,10 +12,10 @@ namespace CL
         public class TaskEvent
         {
             public Action Action;
-            public int Delay;
+            public long Delay;
             public float TimeRun;
 
-            public TaskEvent(Action action, int delay)
+            public TaskEvent(Action action, long delay)
             {
                 Action = action;
                 Delay = delay;
@@ -26,7 +26,7 @@ namespace CL
 
         public void AddSchedule(Action action, long delay)
         {
-            AddSchedule(new TaskEvent(action, (int)delay));
+            AddSchedule(new TaskEvent(action, delay));
         }
 
         public void AddSchedule(TaskEvent task)
