@@ -185,8 +185,18 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = p.Writable = true;
+                if (p.PropertyType == typeof(string)) p.ValueProvider = new NeverNull(p.ValueProvider);
                 return p;
             }
+        }
+
+        /// <summary>Unity writes a null string as "".</summary>
+        sealed class NeverNull : IValueProvider
+        {
+            readonly IValueProvider mInner;
+            public NeverNull(IValueProvider inner) { mInner = inner; }
+            public object GetValue(object target) { return mInner.GetValue(target) ?? ""; }
+            public void SetValue(object target, object value) { mInner.SetValue(target, value); }
         }
 
         static readonly JsonSerializerSettings sSettings = new JsonSerializerSettings

@@ -28,6 +28,7 @@ namespace Game.Tests
         }
 
         GameContext mContext;
+        readonly bool mMap;
         Func<string, string> mRun;
         IDisposable mHost;
 
@@ -35,9 +36,10 @@ namespace Game.Tests
         /// <summary>The server stand-in: SetAnswer, and Requests for what the game sent.</summary>
         public GameServer.Server Server { get; }
 
-        /// <summary>Starts the server, lets beforeBoot set answers, then boots the game.</summary>
-        public GameSession(Action<GameServer.Server> beforeBoot = null)
+        /// <summary>Starts the server, lets beforeBoot set answers, then boots the game (with the Map scene's objects when map).</summary>
+        public GameSession(Action<GameServer.Server> beforeBoot = null, bool map = true)
         {
+            mMap = map;
             CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.InvariantCulture;
             DataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataDir);
@@ -57,7 +59,15 @@ namespace Game.Tests
             mHost = (IDisposable)host;
             mRun = hostType.GetMethod("Run").CreateDelegate<Func<string, string>>(host);
             var start = hostType.GetMethod("Start").CreateDelegate<Action>(host);
-            OnFrameLoop(() => { start(); return null; });
+            OnFrameLoop<object>(() => { start(); return null; });
+            if (mMap) Call(typeof(MapScene), nameof(MapScene.Build));
+        }
+
+        /// <summary>Runs a public static method of this test assembly inside the game's context, where it reaches the game's types.</summary>
+        public object Call(Type type, string method, params object[] args)
+        {
+            var copy = mContext.LoadFromAssemblyName(type.Assembly.GetName()).GetType(type.FullName, true);
+            return OnFrameLoop(() => copy.GetMethod(method).Invoke(null, args));
         }
 
         /// <summary>Runs Player commands, one a line; gives back what they printed.</summary>
@@ -78,7 +88,7 @@ namespace Game.Tests
         }
 
         /// <summary>The frame loop installs its own SynchronizationContext; the test thread gets its own back afterwards.</summary>
-        static string OnFrameLoop(Func<string> call)
+        static T OnFrameLoop<T>(Func<T> call)
         {
             var saved = SynchronizationContext.Current;
             try { return call(); }
