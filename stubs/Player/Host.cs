@@ -93,6 +93,8 @@ namespace Player
         /// <summary>Carries out the commands, one a line, and gives back what they printed.</summary>
         public string Run(string commands)
         {
+            // The commands' handlers run on the frame loop, so what they await comes back on it.
+            PlayerLoop.Install();
             var output = new StringWriter();
             foreach (var raw in commands.Split('\n'))
             {
