@@ -168,8 +168,7 @@ public partial class UiCenter
     /// </summary>
     public static void ShowChannelTip()
     {
-        // 传一个空回调, 免得确认时跑了上一个提示框留下的回调
-        VmCenter.GetVm<VmTxtTip>().InitTxtTip(VmCenter.GetVm<VmFriendship>().TxtChannelTps.Value, "渠道说明", () => { });
+        VmCenter.GetVm<VmTxtTip>().InitTxtTip(VmCenter.GetVm<VmFriendship>().TxtChannelTps.Value, "渠道说明");
     }
 
     /// <summary>
