@@ -24,7 +24,10 @@ public class AdsMgr : Singleton<AdsMgr>
     /// </summary>
     public string[,] IdReward = new string[20, 5];
 
-    readonly Dictionary<string, AdsReward> mRewards = new Dictionary<string, AdsReward>();
+    /// <summary>
+    /// 每个平台一个激励广告对象 (它们都收到每个 EventAds, 多个同平台对象会重复上报)
+    /// </summary>
+    readonly Dictionary<int, AdsReward> mRewards = new Dictionary<int, AdsReward>();
     AdsReward mCurrent;
     GroMore_Banner mBanner = new GroMore_Banner();
 
@@ -72,8 +75,7 @@ public class AdsMgr : Singleton<AdsMgr>
     public void ShowAdsForReward(string adsId, Action<string> onReward, IBtn btn = null, CallBack onError = null)
     {
         UIKit.OpenPanel<UiAdsWaite>(UILevel.PopUI);
-        string key = AdsTypeReward + "#" + adsId;
-        if (!mRewards.TryGetValue(key, out mCurrent))
+        if (!mRewards.TryGetValue(AdsTypeReward, out mCurrent))
         {
             switch ((FromAdsPlatForm)AdsTypeReward)
             {
@@ -87,8 +89,9 @@ public class AdsMgr : Singleton<AdsMgr>
                     mCurrent = new RewardVideo(adsId);
                     break;
             }
-            mRewards.Add(key, mCurrent);
+            mRewards.Add(AdsTypeReward, mCurrent);
         }
+        mCurrent.AdsID = adsId;
         mCurrent.SetCallBack(onReward, btn, onError);
         switch (mCurrent)
         {
@@ -99,7 +102,8 @@ public class AdsMgr : Singleton<AdsMgr>
                 MonoSingleton<BridgeAndroid>.Instance.ShowKsRewardVideo(adsId);
                 break;
             case RewardVideo video:
-                video.ShowRewardVideoAd();
+                // 展示过的广告不能再展示, 每次重新加载, 缓存好后自动展示
+                video.LoadRewardVideoAd();
                 break;
         }
     }
