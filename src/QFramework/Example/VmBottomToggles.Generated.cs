@@ -137,7 +137,7 @@ namespace QFramework.Example
             if (IsOn)
             {
                 Debug.Log("ToggleSet");
-                UiCenter.Instance.ShowSetting();
+                UiCenter.Instance.ShowMySetting();
             }
             else
             {

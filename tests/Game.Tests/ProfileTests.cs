@@ -1,0 +1,379 @@
+// J31-J41: the profile tab and the screens its buttons lead to (levels, wallet, real name, inviter's code, settings,
+// phone, invite poster and code, inviter card, sign-in, social contacts).
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ProfileTests
+    {
+        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
+
+        static string Toast(string text) { return "UiToast/TxtTips [Text] \"" + text + "\""; }
+
+        /// <summary>A session logged in with WeChat, on the profile tab; change answers the server's files first.</summary>
+        static GameSession Profile(params (string endpoint, Action<JsonNode> change)[] answers)
+        {
+            var game = new GameSession(server =>
+            {
+                foreach (var (endpoint, change) in answers)
+                {
+                    var json = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
+                    change(json);
+                    server.SetAnswer(endpoint, json.ToJsonString());
+                }
+            });
+            LogIn(game);
+            return game;
+        }
+
+        static void LogIn(GameSession game)
+        {
+            game.Run("wait 3\nclick UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat\nwait 8\ntoggle UiBottomToggles/ToggleMy on\nwait 1");
+        }
+
+        /// <summary>Runs f on the game's frame loop, with the game's types by name (what a prefab or the host would hold).</summary>
+        static dynamic OnGame(GameSession game, Func<Func<string, Type>, object> f)
+        {
+            Type T(string name) { return game.Load("Assembly-CSharp").GetType(name) ?? game.Load("Stubs").GetType(name, true); }
+            var saved = SynchronizationContext.Current;
+            try
+            {
+                T("UnityEngine.PlayerLoop").GetMethod("Install").Invoke(null, null);
+                return f(T);
+            }
+            finally { SynchronizationContext.SetSynchronizationContext(saved); }
+        }
+
+        static object Static(Type type, string name, params object[] args)
+        {
+            return type.InvokeMember(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.InvokeMethod | BindingFlags.GetProperty, null, null, args);
+        }
+
+        /// <summary>The prefab's paged list on an open panel: list view, pull script, the data manager and a row template.</summary>
+        static dynamic JoinList(GameSession game, string panel, string dataMgr, string row)
+        {
+            return OnGame(game, T =>
+            {
+                dynamic go = Activator.CreateInstance(T("UnityEngine.GameObject"), "List");
+                go.transform.SetParent(((dynamic)Static(T("QFramework.UIKit"), "GetPanel", panel)).transform);
+                dynamic view = go.AddComponent(T("SuperScrollView.LoopListView2"));
+                dynamic pull = go.AddComponent(T("SuperScrollView.PullToLoadMoreScript"));
+                pull.mLoopListView = view;
+                pull.dataSourceMgr = go.AddComponent(T(dataMgr));
+                dynamic conf = Activator.CreateInstance(T("SuperScrollView.ItemPrefabConfData"));
+                conf.mItemPrefab = (dynamic)Static(T("UnityEngine.Placeholder"), "Make", T(row), "ItemPrefab1", go.transform);
+                conf.mItemPrefab.SetActive(false);
+                view.mItemPrefabDataList.Add(conf);
+                return view;
+            });
+        }
+
+        /// <summary>What the game logs (the phone's answers, the clipboard) while the commands run.</summary>
+        static string Logged(GameSession game, string commands)
+        {
+            var log = new StringWriter();
+            var saved = Console.Error;
+            Console.SetError(log);
+            try { game.Run(commands); }
+            finally { Console.SetError(saved); }
+            return log.ToString();
+        }
+
+        static string Body(GameSession game, string endpoint) { return game.Server.Requests.Last(r => r.Endpoint == endpoint).Body; }
+
+        [Fact]
+        public void J31_ProfileShowsTheAccountAndSavesOncePerWait()
+        {
+            using var game = Profile();
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMyView/TxtUserName [Text] \"摊主小王\"", screen);
+            Assert.Contains("UiMyView/TxtUserId [Text] \"ID: 886521\"", screen);
+            Assert.Contains("UiMyView/TxtMyCash [Text] \"¥ 12.5\"", screen);
+
+            game.Run("click UiMyView/BtnSave\nwait 1");
+            Assert.Contains(Toast("保存成功"), Lines(game.Show()));
+            Assert.Contains("\"other_booth\":\"", Body(game, "report/user_up"));
+            game.Run("wait 3\nclick UiMyView/BtnSave\nwait 0.5");
+            Assert.Contains(Toast("保存失败！请勿频繁操作"), Lines(game.Show()));
+            Assert.Single(game.Server.Requests, r => r.Endpoint == "report/user_up");
+        }
+
+        [Fact]
+        public void J32_LevelRowsComeFromTheListAndAClaimPostsTheLevel()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnMyLevel");
+            var view = JoinList(game, "UiMyLevel", "SuperScrollView.LvDataMgr", "UiItemLevel");
+            game.Wait(1);
+            OnGame(game, T => { for (int i = 0; i < 10; i++) view.GetShownItemByItemIndex(i).gameObject.name = "Level" + (i + 1); return null; });
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMyLevel/List/Level3/BtnGetReward [Button] disabled", screen);
+            Assert.Contains("UiMyLevel/List/Level4/TxtRewardNum [Text] \"50\"", screen);
+            Assert.Contains("UiMyLevel/List/Level4/BtnGetReward [Button]", screen);
+
+            game.Run("click UiMyLevel/List/Level4/BtnGetReward\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains(Toast("领取成功"), screen);
+            Assert.Contains("UiMyLevel/List/Level4/BtnGetReward [Button] disabled", screen);
+            Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"550\"", screen);
+            Assert.Equal("{\"level\":\"4\"}", Body(game, "useraddons/level_reward"));
+            game.Run("click UiMyLevel/BtnBack\nclick UiMyView/BtnMyLevel");
+            Assert.Contains("== UiMyLevel", Lines(game.Show()));
+        }
+
+        [Fact]
+        public void J33_WalletWithdrawsExchangesAndListsDetails()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnMyWallet\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMyWallet/TxtMyMoney [Text] \"<size=80>12.5<size=60>元</size></size>\"", screen);
+            Assert.Contains("UiMyWallet/ListMoney/UiItemWallet0/Tog [Toggle] on", screen);
+            Assert.Contains("UiMyWallet/ListMoney/UiItemWallet4/TxtMoney [Text] \"50元\"", screen);
+
+            // 0.3 yuan goes without the confirm, straight to the account
+            game.Run("click UiMyWallet/BtnWithdraw\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains("UiMyWathdraw/TxtStatus [Text] \"提现申请已提交\"", screen);
+            Assert.Contains("UiMyWathdraw/TxtWithdrawNum [Text] \"¥ 0.3\"", screen);
+            Assert.Equal("{\"id\":\"1\",\"real_name\":\"\"}", Body(game, "pay/pay_user_wx_account"));
+            game.Run("click UiMyWathdraw/BtnDone\nwait 1");
+            Assert.DoesNotContain("== UiMyWathdraw", Lines(game.Show()));
+            Assert.Equal(2, game.Server.Requests.Count(r => r.Endpoint == "money/get_my_money"));
+
+            // 1 yuan needs the audit, after the confirm
+            game.Run("toggle UiMyWallet/ListMoney/UiItemWallet1/Tog on\nclick UiMyWallet/BtnWithdraw\nwait 1");
+            Assert.Contains("UiNotice/TxtTip [Text] \"确认提现1元\"", Lines(game.Show()));
+            game.Run("click UiNotice/BtnOK\nwait 1");
+            Assert.Contains("UiMyWathdraw/TxtFeeNum [Text] \"¥ 0.03\"", Lines(game.Show()));
+            Assert.Equal("{\"id\":\"2\",\"real_name\":\"\"}", Body(game, "pay/pay_user_aduit"));
+            game.Run("click UiMyWathdraw/BtnDone\nwait 1");
+
+            game.Run("toggle UiMyWallet/TogWechat off\ntoggle UiMyWallet/TogJewels on\nclick UiMyWallet/BtnWithdraw\nwait 1");
+            Assert.Contains("UiNotice/TxtTip [Text] \"确认兑换100钻石\"", Lines(game.Show()));
+            game.Run("click UiNotice/BtnOK\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains(Toast("兑换成功"), screen);
+            Assert.Contains("UiMyWallet/TxtMyMoney [Text] \"<size=80>12.2<size=60>元</size></size>\"", screen);
+
+            game.Run("click UiMyWallet/BtnDetails");
+            JoinList(game, "UiBalanceDetail", "SuperScrollView.LogDataMgr", "QFramework.Example.UiItemDetails");
+            game.Wait(1);
+            screen = Lines(game.Show());
+            Assert.Contains("UiBalanceDetail/TxtTitle [Text] \"余额明细\"", screen);
+            Assert.Contains("UiBalanceDetail/List/ItemPrefab1(Clone)/TxtMsg [Text] \"小吃订单收益\"", screen);
+            Assert.Contains("UiBalanceDetail/List/ItemPrefab1(Clone)/TxtCount [Text] \"-1.00\"", screen);
+        }
+
+        [Fact]
+        public void WithdrawRefusesTooLittleMoneyNoCountsLeftAndAnUnauthorisedAccount()
+        {
+            using var game = Profile(("pay/pay_user_wx_account", a => { a["code"] = -300; a["msg"] = "请先关注公众号"; }));
+            game.Run("click UiMyView/BtnMyWallet\nwait 1\ntoggle UiMyWallet/ListMoney/UiItemWallet4/Tog on\nclick UiMyWallet/BtnWithdraw\nwait 0.5");
+            var screen = Lines(game.Show());
+            Assert.Contains(Toast("当前余额不足"), screen);
+            Assert.Contains("UiMyWallet/BtnWithdraw [Button]", screen);
+
+            game.Run("toggle UiMyWallet/ListMoney/UiItemWallet4/Tog off\nclick UiMyWallet/BtnWithdraw\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains("== UiMyWechatAuthen", screen);
+            Assert.DoesNotContain("== UiMyWathdraw", screen);
+
+            using var spent = Profile(("money/get_my_money", a => a["data"]["withdraw_count"] = 0));
+            spent.Run("click UiMyView/BtnMyWallet\nwait 1\nclick UiMyWallet/BtnWithdraw\nwait 0.5");
+            Assert.Contains(Toast("今日提现次数已用完，明天再来吧"), Lines(spent.Show()));
+            Assert.DoesNotContain(spent.Server.Requests, r => r.Endpoint.StartsWith("pay/"));
+        }
+
+        [Fact]
+        public void J34_RealNameGoesOnToTheWithdrawWithTheName()
+        {
+            using var game = Profile(("money/get_my_money", a => a["data"]["authentication"] = 0));
+            game.Run("click UiMyView/BtnMyWallet\nwait 1\nclick UiMyWallet/BtnWithdraw\nwait 1");
+            Assert.Contains("UiMyAuthen/TxtContent [Text] \"为避免机器人作弊，降低全平台的广告收益。请填写真实姓名，并完成一次微信提现。\"", Lines(game.Show()));
+            game.Run("type UiMyAuthen/InputNameField 王小明\nclick UiMyAuthen/BtnApply\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.DoesNotContain("== UiMyAuthen", screen);
+            Assert.Contains("UiMyWathdraw/TxtStatus [Text] \"提现申请已提交\"", screen);
+            Assert.Equal("{\"id\":\"1\",\"real_name\":\"王小明\"}", Body(game, "pay/pay_user_wx_account"));
+        }
+
+        [Fact]
+        public void J35_InviterCodeBindsDigitsOnly()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnBind\nwait 1\ntype UiMyBind/InputNameField 52o131\nclick UiMyBind/BtnOK\nwait 0.5");
+            var screen = Lines(game.Show());
+            Assert.Contains(Toast("邀请码格式错误，请重新输入"), screen);
+            Assert.Contains("UiMyBind/BtnOK [Button]", screen);
+            Assert.DoesNotContain(game.Server.Requests, r => r.Endpoint == "useraddons/binding_relationship");
+
+            game.Run("type UiMyBind/InputNameField 520131\nclick UiMyBind/BtnOK\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains(Toast("绑定成功"), screen);
+            Assert.DoesNotContain("== UiMyBind", screen);
+            Assert.Equal("{\"invite_code\":\"520131\"}", Body(game, "useraddons/binding_relationship"));
+        }
+
+        [Fact]
+        public void J36_SettingsSaveMusicCheckTheVersionRefuseAWrongPhraseAndLogOut()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnSetting\nwait 1\ntoggle UiMySetting/TogVoice off\nclick UiMySetting/BtnCheckUpdate\nwait 0.5");
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMySetting/TxtUserName [Text] \"摊主小王\"", screen);
+            Assert.Contains("UiMySetting/TxtVersion [Text] \"1.0.0\"", screen);
+            Assert.Contains(Toast("当前为最新版本"), screen);
+
+            game.Run("click UiMySetting/BtnCancelAccount\nwait 1\ntype UiMyCancel/InputNameField 注销\nclick UiMyCancel/BtnOK\nwait 0.5");
+            screen = Lines(game.Show());
+            Assert.Contains(Toast("输入错误，请重新输入"), screen);
+            Assert.Contains("UiMyCancel/InputNameField [InputField] \"\"", screen);
+
+            game.Run("click UiMyCancel/BtnClose\nwait 1\nclick UiMySetting/BtnLogout\nwait 3");
+            screen = Lines(game.Show());
+            Assert.Contains("== UiLogin", screen);
+            Assert.DoesNotContain("== UiMySetting", screen);
+            Assert.DoesNotContain("== UiNewGameMain", screen);
+
+            // logging in again reaches the main screen, where the saved music setting is read
+            LogIn(game);
+            game.Run("click UiMyView/BtnSetting\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains("== UiNewGameMain", screen);
+            Assert.Contains("UiMySetting/TogVoice [Toggle] off", screen);
+        }
+
+        [Fact]
+        public void NewerVersionInSettingsOpensTheUpdate()
+        {
+            using var game = Profile(("index/initParams", a => a["data"]["_version"] = "1.0.1"));
+            game.Run("click UiMyView/BtnSetting\nwait 1\nclick UiMySetting/BtnCheckUpdate\nwait 0.5");
+            Assert.Contains("== UiMustUpdate", Lines(game.Show()));
+        }
+
+        [Fact]
+        public void J37_BoundPhoneShowsInSettings()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnSetting\nwait 1\nclick UiMySetting/BtnBindingPhone\nwait 0.5\nclick UiMyPhone/BtnVerifyCode\nwait 0.5");
+            Assert.Contains(Toast("手机号不能为空"), Lines(game.Show()));
+
+            game.Run("type UiMyPhone/InputPhone 13800138000\nclick UiMyPhone/BtnVerifyCode\nwait 2");
+            var screen = Lines(game.Show());
+            Assert.Contains(Toast("验证码发送成功"), screen);
+            Assert.Contains("UiMyPhone/TxtVerifyCode [Text] \"58s可重发\"", screen);
+            game.Run("type UiMyPhone/InputPassword 123456\nclick UiMyPhone/BtnConfirmLogin\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains(Toast("绑定成功"), screen);
+            Assert.DoesNotContain("== UiMyPhone", screen);
+            Assert.Contains("UiMySetting/TxtPhone [Text] \"13800138000\"", screen);
+            Assert.Equal("{\"mobile\":13800138000,\"code\":123456}", Body(game, "user/bind_mobile"));
+
+            game.Run("click UiMySetting/BtnBindingPhone\nwait 0.5");
+            Assert.Contains(Toast("已绑定手机号"), Lines(game.Show()));
+        }
+
+        [Fact]
+        public void J38_InvitePosterSharesToWeChatAndSavesAPhoto()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnInvite");
+            OnGame(game, T =>
+            {
+                dynamic paging = ((dynamic)Static(T("QFramework.UIKit"), "GetPanel", "UiMyInviteFriend")).pagingScroll;
+                dynamic pic = T("PagingScroll").GetField("picBase", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(paging);
+                foreach (var child in new[] { "HeadIcon", "QrIcon" })
+                    Static(T("UnityEngine.Placeholder"), "Make", T("CL.AsyncSpriteLoader"), child, pic.transform);
+                return null;
+            });
+            game.Wait(1);
+            Assert.Equal(3, Lines(game.Show()).Count(l => l.StartsWith("UiMyInviteFriend/pagingScroll/picBase(Clone) [Toggle]")));
+
+            var log = Logged(game, "click UiMyInviteFriend/BtnWechat\nwait 2\nclick UiMyInviteFriend/BtnFriend\nwait 2");
+            Assert.Contains("WeChat: image shared to scene 0", log);
+            Assert.Contains("WeChat: image shared to scene 1", log);
+            game.Run("click UiMyInviteFriend/BtnPhoto\nwait 2");
+            Assert.Single(Directory.GetFiles(Path.Combine(game.DataDir, "DCIM"), "share_*.png"));
+            game.Run("click UiMyInviteFriend/BtnCancel");
+            Assert.DoesNotContain("== UiMyInviteFriend", Lines(game.Show()));
+        }
+
+        [Fact]
+        public void J39_InviteCodeCopiesAndTheInviterCardShowsTheBoundInviter()
+        {
+            using var game = Profile();
+            OnGame(game, T => { ((dynamic)Static(T("UiCenter"), "Ins")).ShowMyInviteCode(); return null; });
+            game.Wait(1);
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMyInvitecode/TxtCode [Text] \"886521\"", screen);
+            Assert.Contains("UiMyInvitecode/TxtFriendTwo [Text] \"7\"", screen);
+            Assert.Contains("Clipboard: copied \"886521\"", Logged(game, "click UiMyInvitecode/BtnCopy"));
+            Assert.Contains(Toast("复制成功"), Lines(game.Show()));
+
+            game.Run("click UiMyInvitecode/BtnMyInviteCode\nwait 1");
+            screen = Lines(game.Show());
+            Assert.Contains("UiInviterInfo/TxtTitle [Text] \"我的邀请人\"", screen);
+            Assert.Contains("UiInviterInfo/TxtInviterName [Text] \"暂无邀请人\"", screen);
+            Assert.Contains("UiInviterInfo/BtnCopyWeChat [Button] disabled", screen);
+            game.Run("click UiInviterInfo/BtnClose\nwait 1\nclick UiMyInvitecode/BtnClose");
+
+            game.Run("click UiMyView/BtnBind\nwait 1\ntype UiMyBind/InputNameField 520131\nclick UiMyBind/BtnOK\nwait 1");
+            OnGame(game, T => { ((dynamic)Static(T("UiCenter"), "Ins")).ShowMyInviter(); return null; });
+            screen = Lines(game.Show());
+            Assert.Contains("UiInviterInfo/TxtInviterName [Text] \"老李烧烤\"", screen);
+            Assert.Contains("UiInviterInfo/TxtWechat [Text] \"wx_laoli\"", screen);
+        }
+
+        [Fact]
+        public void J40_SigninRowsAndClaim()
+        {
+            using var game = Profile();
+            game.Run("toggle UiBottomToggles/ToggleSnack on\nclick UiNewGameMain/BtnSignin\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.Contains("UiMySignin/TxtSignNum [Text] \"3天\"", screen);
+            Assert.Contains("UiMySignin/TxtProgress [Text] \"1/3\"", screen);
+            Assert.Contains("UiMySignin/cUiList/UiItemSignin0/BtnAccept [Button]", screen);
+            Assert.Contains("UiMySignin/cUiList/UiItemSignin1/TxtProgress [Text] \"3/7\"", screen);
+            Assert.DoesNotContain(screen, l => l.StartsWith("UiMySignin/cUiList/UiItemSignin1/BtnAccept"));
+
+            game.Run("click UiMySignin/cUiList/UiItemSignin0/BtnAccept\nwait 1");
+            Assert.Contains(Toast("领取成功"), Lines(game.Show()));
+            Assert.Equal("1", JsonNode.Parse(Body(game, "signin/signin_receive"))["id"].ToString());
+            Assert.Equal(2, game.Server.Requests.Count(r => r.Endpoint == "signin/index"));
+        }
+
+        [Fact]
+        public void J41_SocialContactsSaveAndRefuseBothEmpty()
+        {
+            using var game = Profile();
+            game.Run("click UiMyView/BtnSetting\nwait 1\nclick UiMySetting/BtnSocialMng\nclick UiSocialMgr/BtnSocialSetting\nwait 0.5");
+            Assert.Contains("UiSocialMes/InputWechatField [InputField] \"wx_xiaowang\"", Lines(game.Show()));
+            game.Run("type UiSocialMes/InputWechatField \nclick UiSocialMes/BtnSave\nwait 0.5");
+            Assert.Contains(Toast("社交信息不能保存为空"), Lines(game.Show()));
+            Assert.DoesNotContain(game.Server.Requests, r => r.Endpoint == "user/social_contact");
+
+            game.Run("type UiSocialMes/InputQQField 20240601\nclick UiSocialMes/BtnSave\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.Contains(Toast("保存成功"), screen);
+            Assert.DoesNotContain("== UiSocialMes", screen);
+            Assert.Equal("{\"wx_account\":\"\",\"qq_account\":\"20240601\",\"is_visible\":\"1\"}", Body(game, "user/social_contact"));
+        }
+
+        [Fact]
+        public void ProfileWithoutContactsAsksForThemOnceADay()
+        {
+            using var game = Profile(("user/get_info", a => a["data"]["wx_account"] = ""));
+            game.Run("click UiSocialMesPopup/BtnSave\nwait 0.5");
+            Assert.Contains(Toast("社交信息不能保存为空"), Lines(game.Show()));
+            game.Run("click UiSocialMesPopup/BtnClose\nwait 1\ntoggle UiBottomToggles/ToggleMy off\ntoggle UiBottomToggles/ToggleMy on\nwait 1");
+            Assert.DoesNotContain("== UiSocialMesPopup", Lines(game.Show()));
+        }
+    }
+}
