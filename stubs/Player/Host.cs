@@ -93,6 +93,8 @@ namespace Player
         /// <summary>Carries out the commands, one a line, and gives back what they printed.</summary>
         public string Run(string commands)
         {
+            // Commands run game code (taps, typing): its awaits must come back on the frame loop.
+            PlayerLoop.Install();
             var output = new StringWriter();
             foreach (var raw in commands.Split('\n'))
             {
