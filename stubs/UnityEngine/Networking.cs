@@ -132,12 +132,15 @@ namespace UnityEngine.Networking
             mOperation = new UnityWebRequestAsyncOperation { webRequest = this };
             if (downloadHandler == null) downloadHandler = new DownloadHandlerBuffer();
             PlayerLoop.BeginIO();
-            Task.Run(Send).ContinueWith(t => PlayerLoop.Post(() =>
+            Task.Run(Send).ContinueWith(t =>
             {
+                PlayerLoop.Post(() =>
+                {
+                    isDone = true;
+                    mOperation.Finish();
+                });
                 PlayerLoop.EndIO();
-                isDone = true;
-                mOperation.Finish();
-            }));
+            });
             return mOperation;
         }
 

@@ -54,7 +54,7 @@ namespace UnityEngine
         static float sFixedAccumulator;
         static int sPending;
 
-        /// <summary>Work on other threads (web requests) that the frame loop waits for; a host that simulates time waits while it is above zero.</summary>
+        /// <summary>Web requests whose answer has not arrived yet; a host that simulates time waits while it is above zero (an answer that arrived runs at the next frame).</summary>
         public static int PendingIO { get { return Volatile.Read(ref sPending); } }
         internal static void BeginIO() { Interlocked.Increment(ref sPending); }
         internal static void EndIO() { Interlocked.Decrement(ref sPending); }
