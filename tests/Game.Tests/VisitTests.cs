@@ -162,7 +162,10 @@ namespace Game.Tests
         {
             using var game = LogIn();
             Call(game, "QFramework.Example.VmLuckyWheelJewel", "ShowUi");
-            var screen = Play(game, "wait 1\ntoggle UiLuckyWheelJewel/TogOne on\nwait 1\nclick UiLuckyWheelJewel/BtnGo\nwait 1\nshow");
+            var screen = Play(game, "wait 1\ntoggle UiLuckyWheelJewel/TogOne on\nwait 1\nclick UiLuckyWheelJewel/BtnTips\nwait 1\nshow");
+            Assert.Contains("UiDlgTipsInfoDraw/TxtTips [Text] \"每邀请1位好友可得10积分\"", screen);
+            screen = Play(game, "click UiDlgTipsInfoDraw/BtnClose\nwait 1\nclick UiLuckyWheelJewel/BtnGo\nwait 1\nshow");
+            Assert.DoesNotContain("== UiDlgTipsInfoDraw", screen);
             Assert.Contains("UiLuckyWheelJewel/TxtCoin [Text] \"当前积分：<color=#FF3B5B>30分</color>\"", screen);
             Assert.Contains("UiLuckyWheelJewel/mList/UiItemLuckWheel7/TxtNum [Text] \"20\"", screen);
             Assert.Contains("UiDlgTipsOnDraw/TxtGetNum [Text] \"即将消耗<color=#FC351B>10</color>分开启\\n初级大转盘\"", screen);
