@@ -1,10 +1,12 @@
 // J24-J30: the lucky wheel, the diamond wheel and the street visitors (rich man, courier, scholar, take-out, explorer),
-// each started from the member that its button or scene object calls.
+// each started from its button or from the member that its street object calls.
 using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading;
+using QFramework;
+using QFramework.Example;
 using Xunit;
 
 namespace Game.Tests
@@ -52,46 +54,24 @@ namespace Game.Tests
             return game;
         }
 
-        /// <summary>
-        /// Calls the game member that a button or a scene object calls, on the frame loop's context: a static method,
-        /// or one of the view model (VmCenter.GetVm) or singleton (Instance) of the type. A generic method takes its
-        /// type argument first; an enum argument is given by name.
-        /// </summary>
-        static void Call(GameSession game, string type, string method, params string[] args)
-        {
-            OnLoop(game, () =>
-            {
-                var code = game.Load("Assembly-CSharp");
-                var t = code.GetType(type, true);
-                var m = t.GetMethods().First(x => x.Name == method);
-                if (m.IsGenericMethodDefinition)
-                {
-                    m = m.MakeGenericMethod(code.GetType(args[0], true));
-                    args = args.Skip(1).ToArray();
-                }
-                var values = m.GetParameters().Select((p, i) => i < args.Length ? Enum.Parse(p.ParameterType, args[i]) : Type.Missing).ToArray();
-                object target = m.IsStatic ? null : t.Name.StartsWith("Vm")
-                    ? code.GetType("VmCenter").GetMethod("GetVm").MakeGenericMethod(t).Invoke(null, null)
-                    : t.BaseType.GetProperty("Instance").GetValue(null);
-                return m.Invoke(target, values);
-            });
-        }
-
-        /// <summary>Player commands, run as the frame loop runs them: an await in a tap goes on on the frame loop.</summary>
-        static string[] Play(GameSession game, string commands)
-        {
-            return Lines((string)OnLoop(game, () => game.Run(commands)));
-        }
-
-        static object OnLoop(GameSession game, Func<object> call)
+        /// <summary>Runs in the frame loop's SynchronizationContext, as the frame loop runs a tap: an await goes on there.</summary>
+        static T OnLoop<T>(GameSession game, Func<T> call)
         {
             var saved = SynchronizationContext.Current;
-            try
-            {
-                game.Load("Stubs").GetType("UnityEngine.PlayerLoop").GetMethod("Install").Invoke(null, null);
-                return call();
-            }
+            SynchronizationContext.SetSynchronizationContext((SynchronizationContext)game.Call(typeof(Visitors), nameof(Visitors.FrameLoop)));
+            try { return call(); }
             finally { SynchronizationContext.SetSynchronizationContext(saved); }
+        }
+
+        static string[] Play(GameSession game, string commands)
+        {
+            return Lines(OnLoop(game, () => game.Run(commands)));
+        }
+
+        /// <summary>Calls the member of Visitors that stands for the button or the street object.</summary>
+        static void Open(GameSession game, string visitor)
+        {
+            OnLoop(game, () => game.Call(typeof(Visitors), visitor));
         }
 
         static string Sent(GameSession game, string endpoint)
@@ -105,8 +85,7 @@ namespace Game.Tests
             var wheel = Answer("lottery/index");
             foreach (var prize in wheel["data"]["list"].AsArray()) prize["probability"] = (int)prize["id"] == 4 ? 1 : 0;
             using var game = LogIn(("lottery/index", wheel));
-            Call(game, "QFramework.Example.VmLuckyWheelView", "ShowUi", "PopUI");
-            var screen = Play(game, "wait 1\nshow");
+            var screen = Play(game, "click UiNewGameMain/BtnLuckyWheel\nwait 1\nshow");
             Assert.Contains("UiLuckyWheelView/TxtNum [Text] \"X3\"", screen);
             Assert.Equal(8, screen.Count(l => l.StartsWith("UiLuckyWheelView/mList/UiItemLuckWheel") && l.Contains("/TxtNum")));
             Assert.Contains("UiLuckyWheelView/mList/UiItemLuckWheel3/TxtNum [Text] \"8000\"", screen);
@@ -133,8 +112,7 @@ namespace Game.Tests
             var home = Answer("index/index");
             home["data"]["lottery"]["lottery_number"] = 0;
             using var game = LogIn(("index/index", home));
-            Call(game, "QFramework.Example.VmLuckyWheelView", "ShowUi", "PopUI");
-            var screen = Play(game, "wait 1\nclick UiLuckyWheelView/BtnGo\nwait 1\nshow");
+            var screen = Play(game, "click UiNewGameMain/BtnLuckyWheel\nwait 1\nclick UiLuckyWheelView/BtnGo\nwait 1\nshow");
             Assert.Contains("UiLuckyWheelTip/TxtTip [Text] \"观看视频可获得<color=#FF3B5B>5</color>张转盘券\\n今日还可观看5次\"", screen);
 
             screen = Play(game, "click UiLuckyWheelTip/BtnWatch\nwait 3\nshow");
@@ -151,8 +129,7 @@ namespace Game.Tests
             home["data"]["lottery"]["lottery_number"] = 0;
             home["data"]["lottery"]["videos_number"] = 0;
             using var game = LogIn(("index/index", home));
-            Call(game, "QFramework.Example.VmLuckyWheelView", "ShowUi", "PopUI");
-            var screen = Play(game, "wait 1\nclick UiLuckyWheelView/BtnGo\nwait 0.5\nshow");
+            var screen = Play(game, "click UiNewGameMain/BtnLuckyWheel\nwait 1\nclick UiLuckyWheelView/BtnGo\nwait 0.5\nshow");
             Assert.Contains("UiToast/TxtTips [Text] \"明日再来\"", screen);
             Assert.DoesNotContain("== UiLuckyWheelTip", screen);
         }
@@ -161,7 +138,7 @@ namespace Game.Tests
         public void DiamondWheelSpinsToTheServersPrize()
         {
             using var game = LogIn();
-            Call(game, "QFramework.Example.VmLuckyWheelJewel", "ShowUi");
+            Open(game, nameof(Visitors.DiamondWheel));
             var screen = Play(game, "wait 1\ntoggle UiLuckyWheelJewel/TogOne on\nwait 1\nclick UiLuckyWheelJewel/BtnTips\nwait 1\nshow");
             Assert.Contains("UiDlgTipsInfoDraw/TxtTips [Text] \"每邀请1位好友可得10积分\"", screen);
             screen = Play(game, "click UiDlgTipsInfoDraw/BtnClose\nwait 1\nclick UiLuckyWheelJewel/BtnGo\nwait 1\nshow");
@@ -188,7 +165,7 @@ namespace Game.Tests
         {
             using var game = LogIn(Prize(2, "diamond", 10));
             game.Server.SetAnswer("report/diamondsup", "{\"code\":1,\"msg\":\"\",\"data\":{\"diamond\":530}}");
-            Call(game, "WebCenter", "ShowMillionaire");
+            Open(game, nameof(Visitors.RichMan));
             var screen = Play(game, "wait 1\nclick UiMillionaire/BtnWatch\nwait 3\nshow");
             Assert.DoesNotContain("== UiMillionaire", screen);
             Assert.Contains("UiMillionaireGet/TxtGetNum [Text] \"钻石+10\"", screen);
@@ -204,7 +181,7 @@ namespace Game.Tests
         public void CourierParcelOpensThenCountsDownAndIsCollected()
         {
             using var game = LogIn();
-            Call(game, "UiCenter", "ShowEMSView");
+            Open(game, nameof(Visitors.Courier));
             var screen = Play(game, "wait 1\nshow");
             Assert.Contains("UiEMSView/TxtTip [Text] \"找找哪个是你的？\"", screen);
             Assert.Contains("UiEMSView/BtnTwo [Button]", screen);
@@ -228,7 +205,7 @@ namespace Game.Tests
         public void CourierAdLetsEveryParcelBeOpenedBeforeCollecting()
         {
             using var game = LogIn();
-            Call(game, "UiCenter", "ShowEMSView");
+            Open(game, nameof(Visitors.Courier));
             var screen = Play(game, "wait 1\nclick UiEMSView/BtnOne\nwait 1\nclick UiEMSView/BtnWatch\nwait 3\nclick UiEMSView/BtnGet\nwait 0.5\nshow");
             Assert.Contains("\"ads_id\"", Sent(game, "report/get_express_out"));
             Assert.Contains("UiToast/TxtTips [Text] \"你还有未领取的快递！\"", screen);
@@ -244,7 +221,7 @@ namespace Game.Tests
         public void ScholarQuizWrongAnswerThenRightAnswerAndItsReward()
         {
             using var game = LogIn(Prize(3, "coin", 50));
-            Call(game, "UiCenter", "ShowQuestion");
+            Open(game, nameof(Visitors.Scholar));
             var screen = Play(game, "wait 1\nshow");
             Assert.Contains("UiQuestionView/TxtQuestion [Text] \"北京炸酱面的酱主要用什么做？\"", screen);
             Assert.Contains("UiQuestionView/mList/UiItemQuestionInfo0/TxtQuestion [Text] \"黄酱\"", screen);
@@ -254,7 +231,7 @@ namespace Game.Tests
             Assert.DoesNotContain("== UiQuestionView", screen);
             Assert.Contains("UiToast/TxtTips [Text] \"回答错误\"", screen);
 
-            Call(game, "UiCenter", "ShowQuestion");
+            Open(game, nameof(Visitors.Scholar));
             screen = Play(game, "wait 1\nshow");
             Assert.Contains("UiQuestionView/TxtQuestion [Text] \"煎饼果子起源于哪座城市？\"", screen);
             Assert.Contains("UiQuestionView/toggle02 [Toggle] off", screen);
@@ -269,7 +246,7 @@ namespace Game.Tests
         public void TakeOutRewardForAnAdFliesIn()
         {
             using var game = LogIn(Prize(1, "coin", 30));
-            Call(game, "QFramework.Example.VmTakeOutTip", "ShowUi");
+            Open(game, nameof(Visitors.TakeOut));
             var screen = Play(game, "wait 1\nshow");
             Assert.Contains("UiTakeOutTip/TxtTip [Text] \"这单外卖获得了<color=#D4332B>4800金币</color>收益\"", screen);
 
@@ -289,7 +266,7 @@ namespace Game.Tests
             reward["data"]["add_coin"] = 10;
             reward["data"]["add_prosperity"] = 0;
             using var game = LogIn(Cards("coin"), ("explore/reward", reward));
-            Call(game, "BlackBg", "Push", "QFramework.Example.UiExlporeView");
+            Open(game, nameof(Visitors.Explorer));
             var screen = Play(game, "wait 1\nclick UiExlporeView/BtnExlpore\nwait 1\nshow");
             Assert.Equal(4, screen.Count(l => l.EndsWith("/BtnOpen [Button]")));
             Assert.Contains("UiExlporeDrawView/TxtCurLevel [Text] \"1/9\"", screen);
@@ -313,7 +290,7 @@ namespace Game.Tests
         public void ExploreBombIsRevivedByAnAdOrAbandoned()
         {
             using var game = LogIn(Cards("bomb"));
-            Call(game, "BlackBg", "Push", "QFramework.Example.UiExlporeView");
+            Open(game, nameof(Visitors.Explorer));
             var screen = Play(game, "wait 1\nclick UiExlporeView/BtnExlpore\nwait 1\nclick UiExlporeDrawView/mList/UiItemExporeCard1/BtnOpen\nwait 4\nshow");
             Assert.Contains("UiExlporeExit/BtnResurgence [Button]", screen);
             Assert.Contains("UiExlporeDrawView/BtnGetReward [Button] disabled", screen);
@@ -330,5 +307,25 @@ namespace Game.Tests
             Assert.Contains("UiToast/TxtTips [Text] \"您放弃了本次探索\"", screen);
             Assert.DoesNotContain("explore/reward", game.Server.Requests.Select(r => r.Endpoint));
         }
+    }
+
+    /// <summary>
+    /// What the Map scene's street objects call on a tap (run inside the game's context): the rich man, courier,
+    /// scholar, take-out bubble and explorer; and the diamond wheel's entry, which nothing in the game opens.
+    /// </summary>
+    public static class Visitors
+    {
+        public static SynchronizationContext FrameLoop()
+        {
+            UnityEngine.PlayerLoop.Install();
+            return SynchronizationContext.Current;
+        }
+
+        public static void DiamondWheel() { VmCenter.GetVm<VmLuckyWheelJewel>().ShowUi(); }
+        public static void RichMan() { Singleton<WebCenter>.Instance.ShowMillionaire(); }
+        public static void Courier() { Singleton<UiCenter>.Instance.ShowEMSView(); }
+        public static void Scholar() { Singleton<UiCenter>.Instance.ShowQuestion(); }
+        public static void TakeOut() { VmCenter.GetVm<VmTakeOutTip>().ShowUi(); }
+        public static void Explorer() { BlackBg.Push<UiExlporeView>(); }
     }
 }
