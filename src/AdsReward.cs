@@ -45,7 +45,7 @@ public class AdsReward
         }
         var onReward = mOnReward;
         mOnReward = null;
-        UIKit.HidePanel<UiAdsWaite>();
+        HideWaite();
         onReward(id);
     }
 
@@ -57,7 +57,24 @@ public class AdsReward
         }
         mOnReward = null;
         mBtn?.SetEnable(true);
-        UIKit.HidePanel<UiAdsWaite>();
+        HideWaite();
         mOnError?.Invoke();
+    }
+
+    /// <summary>
+    /// 隐藏等待界面并取消它的超时; 超时时由界面自己提示"广告加载失败"后隐藏
+    /// </summary>
+    static void HideWaite()
+    {
+        if (AdsMgr.IsOffTime)
+        {
+            return;
+        }
+        var panel = UIKit.GetPanel<UiAdsWaite>();
+        if (panel != null)
+        {
+            panel.CancelInvoke();
+        }
+        UIKit.HidePanel<UiAdsWaite>();
     }
 }

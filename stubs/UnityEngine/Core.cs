@@ -143,9 +143,9 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             var name = Path.GetFileName(path);
-            if (type == typeof(TextAsset))
+            var file = Find(path);
+            if (type == typeof(TextAsset) || type == typeof(Object) && file != null)
             {
-                var file = Find(path);
                 return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = name };
             }
             if (type == typeof(Sprite)) return Sprite.Blank(name);
@@ -185,8 +185,18 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, memberSerialization);
                 p.Readable = p.Writable = true;
+                if (p.PropertyType == typeof(string)) p.ValueProvider = new NeverNull(p.ValueProvider);
                 return p;
             }
+        }
+
+        /// <summary>Unity writes a null string as "".</summary>
+        sealed class NeverNull : IValueProvider
+        {
+            readonly IValueProvider mInner;
+            public NeverNull(IValueProvider inner) { mInner = inner; }
+            public object GetValue(object target) { return mInner.GetValue(target) ?? ""; }
+            public void SetValue(object target, object value) { mInner.SetValue(target, value); }
         }
 
         static readonly JsonSerializerSettings sSettings = new JsonSerializerSettings
