@@ -16,7 +16,8 @@ public class AppStart : MonoBehaviour
         WebUtil.user_token = DataMng.Instance.mUserInfo.user_token;
         UserDataMgr.ReadAllFile();
 
-        UIKit.OpenPanel<UiOnOpen>(UILevel.PopUI);
+        // UiOnOpen 是启动场景 PopUI 下的物体, 不经 UIKit 打开, 退出登录关闭全部界面后仍在
+        new GameObject(nameof(UiOnOpen)).AddComponent<UiOnOpen>().transform.SetParent(UIRoot.Instance.PopUI, false);
         new GameObject(nameof(GameMng)).AddComponent<GameMng>();
 
         var procedureManager = GameFrameworkEntry.GetModule<IProcedureManager>();

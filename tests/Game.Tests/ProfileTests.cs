@@ -5,7 +5,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json.Nodes;
-using System.Threading;
+using CL;
+using QFramework;
+using QFramework.Example;
+using SuperScrollView;
 using Xunit;
 
 namespace Game.Tests
@@ -35,43 +38,6 @@ namespace Game.Tests
         static void LogIn(GameSession game)
         {
             game.Run("wait 3\nclick UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat\nwait 8\ntoggle UiBottomToggles/ToggleMy on\nwait 1");
-        }
-
-        /// <summary>Runs f on the game's frame loop, with the game's types by name (what a prefab or the host would hold).</summary>
-        static dynamic OnGame(GameSession game, Func<Func<string, Type>, object> f)
-        {
-            Type T(string name) { return game.Load("Assembly-CSharp").GetType(name) ?? game.Load("Stubs").GetType(name, true); }
-            var saved = SynchronizationContext.Current;
-            try
-            {
-                T("UnityEngine.PlayerLoop").GetMethod("Install").Invoke(null, null);
-                return f(T);
-            }
-            finally { SynchronizationContext.SetSynchronizationContext(saved); }
-        }
-
-        static object Static(Type type, string name, params object[] args)
-        {
-            return type.InvokeMember(name, BindingFlags.Public | BindingFlags.Static | BindingFlags.InvokeMethod | BindingFlags.GetProperty, null, null, args);
-        }
-
-        /// <summary>The prefab's paged list on an open panel: list view, pull script, the data manager and a row template.</summary>
-        static dynamic JoinList(GameSession game, string panel, string dataMgr, string row)
-        {
-            return OnGame(game, T =>
-            {
-                dynamic go = Activator.CreateInstance(T("UnityEngine.GameObject"), "List");
-                go.transform.SetParent(((dynamic)Static(T("QFramework.UIKit"), "GetPanel", panel)).transform);
-                dynamic view = go.AddComponent(T("SuperScrollView.LoopListView2"));
-                dynamic pull = go.AddComponent(T("SuperScrollView.PullToLoadMoreScript"));
-                pull.mLoopListView = view;
-                pull.dataSourceMgr = go.AddComponent(T(dataMgr));
-                dynamic conf = Activator.CreateInstance(T("SuperScrollView.ItemPrefabConfData"));
-                conf.mItemPrefab = (dynamic)Static(T("UnityEngine.Placeholder"), "Make", T(row), "ItemPrefab1", go.transform);
-                conf.mItemPrefab.SetActive(false);
-                view.mItemPrefabDataList.Add(conf);
-                return view;
-            });
         }
 
         /// <summary>What the game logs (the phone's answers, the clipboard) while the commands run.</summary>
@@ -109,18 +75,18 @@ namespace Game.Tests
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnMyLevel");
-            var view = JoinList(game, "UiMyLevel", "SuperScrollView.LvDataMgr", "UiItemLevel");
+            game.Call(typeof(Host), nameof(Host.LevelList));
             game.Wait(1);
-            OnGame(game, T => { for (int i = 0; i < 10; i++) view.GetShownItemByItemIndex(i).gameObject.name = "Level" + (i + 1); return null; });
+            game.Call(typeof(Host), nameof(Host.NameRows), "UiMyLevel");
             var screen = Lines(game.Show());
-            Assert.Contains("UiMyLevel/List/Level3/BtnGetReward [Button] disabled", screen);
-            Assert.Contains("UiMyLevel/List/Level4/TxtRewardNum [Text] \"50\"", screen);
-            Assert.Contains("UiMyLevel/List/Level4/BtnGetReward [Button]", screen);
+            Assert.Contains("UiMyLevel/List/Row3/BtnGetReward [Button] disabled", screen);
+            Assert.Contains("UiMyLevel/List/Row4/TxtRewardNum [Text] \"50\"", screen);
+            Assert.Contains("UiMyLevel/List/Row4/BtnGetReward [Button]", screen);
 
-            game.Run("click UiMyLevel/List/Level4/BtnGetReward\nwait 1");
+            game.Run("click UiMyLevel/List/Row4/BtnGetReward\nwait 1");
             screen = Lines(game.Show());
             Assert.Contains(Toast("领取成功"), screen);
-            Assert.Contains("UiMyLevel/List/Level4/BtnGetReward [Button] disabled", screen);
+            Assert.Contains("UiMyLevel/List/Row4/BtnGetReward [Button] disabled", screen);
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"550\"", screen);
             Assert.Equal("{\"level\":\"4\"}", Body(game, "useraddons/level_reward"));
             game.Run("click UiMyLevel/BtnBack\nclick UiMyView/BtnMyLevel");
@@ -163,12 +129,13 @@ namespace Game.Tests
             Assert.Contains("UiMyWallet/TxtMyMoney [Text] \"<size=80>12.2<size=60>元</size></size>\"", screen);
 
             game.Run("click UiMyWallet/BtnDetails");
-            JoinList(game, "UiBalanceDetail", "SuperScrollView.LogDataMgr", "QFramework.Example.UiItemDetails");
+            game.Call(typeof(Host), nameof(Host.DetailList));
             game.Wait(1);
+            game.Call(typeof(Host), nameof(Host.NameRows), "UiBalanceDetail");
             screen = Lines(game.Show());
             Assert.Contains("UiBalanceDetail/TxtTitle [Text] \"余额明细\"", screen);
-            Assert.Contains("UiBalanceDetail/List/ItemPrefab1(Clone)/TxtMsg [Text] \"小吃订单收益\"", screen);
-            Assert.Contains("UiBalanceDetail/List/ItemPrefab1(Clone)/TxtCount [Text] \"-1.00\"", screen);
+            Assert.Contains("UiBalanceDetail/List/Row1/TxtMsg [Text] \"小吃订单收益\"", screen);
+            Assert.Contains("UiBalanceDetail/List/Row2/TxtCount [Text] \"-1.00\"", screen);
         }
 
         [Fact]
@@ -285,14 +252,7 @@ namespace Game.Tests
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnInvite");
-            OnGame(game, T =>
-            {
-                dynamic paging = ((dynamic)Static(T("QFramework.UIKit"), "GetPanel", "UiMyInviteFriend")).pagingScroll;
-                dynamic pic = T("PagingScroll").GetField("picBase", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(paging);
-                foreach (var child in new[] { "HeadIcon", "QrIcon" })
-                    Static(T("UnityEngine.Placeholder"), "Make", T("CL.AsyncSpriteLoader"), child, pic.transform);
-                return null;
-            });
+            game.Call(typeof(Host), nameof(Host.PosterIcons));
             game.Wait(1);
             Assert.Equal(3, Lines(game.Show()).Count(l => l.StartsWith("UiMyInviteFriend/pagingScroll/picBase(Clone) [Toggle]")));
 
@@ -309,7 +269,7 @@ namespace Game.Tests
         public void J39_InviteCodeCopiesAndTheInviterCardShowsTheBoundInviter()
         {
             using var game = Profile();
-            OnGame(game, T => { ((dynamic)Static(T("UiCenter"), "Ins")).ShowMyInviteCode(); return null; });
+            game.Call(typeof(Host), nameof(Host.InviteCode));
             game.Wait(1);
             var screen = Lines(game.Show());
             Assert.Contains("UiMyInvitecode/TxtCode [Text] \"886521\"", screen);
@@ -325,7 +285,8 @@ namespace Game.Tests
             game.Run("click UiInviterInfo/BtnClose\nwait 1\nclick UiMyInvitecode/BtnClose");
 
             game.Run("click UiMyView/BtnBind\nwait 1\ntype UiMyBind/InputNameField 520131\nclick UiMyBind/BtnOK\nwait 1");
-            OnGame(game, T => { ((dynamic)Static(T("UiCenter"), "Ins")).ShowMyInviter(); return null; });
+            game.Call(typeof(Host), nameof(Host.InviteCode));
+            game.Run("wait 1\nclick UiMyInvitecode/BtnMyInviteCode\nwait 0.5");
             screen = Lines(game.Show());
             Assert.Contains("UiInviterInfo/TxtInviterName [Text] \"老李烧烤\"", screen);
             Assert.Contains("UiInviterInfo/TxtWechat [Text] \"wx_laoli\"", screen);
@@ -335,7 +296,7 @@ namespace Game.Tests
         public void J40_SigninRowsAndClaim()
         {
             using var game = Profile();
-            game.Run("toggle UiBottomToggles/ToggleSnack on\nclick UiNewGameMain/BtnSignin\nwait 1");
+            game.Run("click UiNewGameMain/BtnSignin\nwait 1");
             var screen = Lines(game.Show());
             Assert.Contains("UiMySignin/TxtSignNum [Text] \"3天\"", screen);
             Assert.Contains("UiMySignin/TxtProgress [Text] \"1/3\"", screen);
@@ -375,5 +336,50 @@ namespace Game.Tests
             game.Run("click UiSocialMesPopup/BtnClose\nwait 1\ntoggle UiBottomToggles/ToggleMy off\ntoggle UiBottomToggles/ToggleMy on\nwait 1");
             Assert.DoesNotContain("== UiSocialMesPopup", Lines(game.Show()));
         }
+    }
+
+    /// <summary>
+    /// What the prefabs hold and what has no opener in the game's code, made or called inside the game's context
+    /// (GameSession.Call), in the frame loop's context.
+    /// </summary>
+    public static class Host
+    {
+        /// <summary>The level page's paged list from its prefab: list view, pull script, data manager, row template.</summary>
+        public static void LevelList() { List<LvDataMgr, UiItemLevel>("UiMyLevel"); }
+
+        public static void DetailList() { List<LogDataMgr, UiItemDetails>("UiBalanceDetail"); }
+
+        static void List<TData, TRow>(string panel) where TData : ScrollDataMgr where TRow : UIElement
+        {
+            UnityEngine.PlayerLoop.Install();
+            var go = new UnityEngine.GameObject("List");
+            go.transform.SetParent(UIKit.GetPanel(panel).transform);
+            var view = go.AddComponent<LoopListView2>();
+            var pull = go.AddComponent<PullToLoadMoreScript>();
+            pull.mLoopListView = view;
+            pull.dataSourceMgr = go.AddComponent<TData>();
+            var row = UnityEngine.Placeholder.Make(typeof(TRow), "ItemPrefab1", go.transform);
+            row.SetActive(false);
+            view.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = row });
+        }
+
+        /// <summary>Names the list's rows Row1, Row2, ... so that commands can tell them apart.</summary>
+        public static void NameRows(string panel)
+        {
+            var view = UIKit.GetPanel(panel).transform.Find("List").GetComponent<LoopListView2>();
+            for (int i = 0; i < view.ShownItemCount; i++) view.GetShownItemByItemIndex(i).gameObject.name = "Row" + (i + 1);
+        }
+
+        /// <summary>The poster template's head and QR images, from the invite panel's prefab.</summary>
+        public static void PosterIcons()
+        {
+            var paging = UIKit.GetPanel<UiMyInviteFriend>().pagingScroll;
+            var pic = (UnityEngine.UI.Toggle)typeof(PagingScroll).GetField("picBase", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(paging);
+            foreach (var name in new[] { "HeadIcon", "QrIcon" })
+                UnityEngine.Placeholder.Make(typeof(AsyncSpriteLoader), name, pic.transform);
+        }
+
+        /// <summary>The invite-code page: nothing in the game's code opens it.</summary>
+        public static void InviteCode() { UnityEngine.PlayerLoop.Install(); UiCenter.Ins.ShowMyInviteCode(); }
     }
 }
