@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using QFramework;
 using QFramework.Example;
 using SuperScrollView;
@@ -88,7 +89,7 @@ namespace Game.Tests
             Assert.Equal(5, screen.Count(l => l.Contains("Tier2(Clone)/ItemPrefab1(Clone)/TxtName")));
             Assert.DoesNotContain(screen, l => l.Contains("Tier1(Clone)"));
 
-            screen = Do(game, "toggle UiFriendMyInvite/TogOne off\ntoggle UiFriendMyInvite/TogOne on\nclick UiFriendMyInvite/BtnSearch");
+            Do(game, "toggle UiFriendMyInvite/TogOne off\ntoggle UiFriendMyInvite/TogOne on\nclick UiFriendMyInvite/BtnSearch");
             game.Call(typeof(FriendsLists), nameof(FriendsLists.Search));
             screen = Do(game, "click UiFriendSearch/BtnSearch");
             Assert.Contains("UiToast/TxtTips [Text] \"请输入好友ID\"", screen);
@@ -99,6 +100,23 @@ namespace Game.Tests
             Assert.DoesNotContain(game.Server.Requests, r => r.Endpoint == "tribute/search_firend");
             var names = screen.Where(l => l.StartsWith("UiFriendSearch/RootTran/Search(Clone)/") && l.Contains("/TxtName ")).ToList();
             Assert.Equal(new[] { "小美" }, names.Select(l => l.Split('"')[1]));
+        }
+
+        [Fact]
+        public void AFullFirstTierSearchesTheServerOnceForAText()
+        {
+            var friends = JsonNode.Parse(Answer("tribute/friends.json"));
+            var list = friends["data"]["list"].AsArray();
+            while (list.Count < 50) list.Add(list[0].DeepClone());
+            using var game = LoggedIn(s => s.SetAnswer("tribute/friends", friends.ToJsonString()));
+            Do(game, "toggle UiBottomToggles/ToggleDividend on\nwait 1\nclick UiFriendship/MyFriend\nwait 1\nclick UiFriendMyInvite/BtnSearch");
+            game.Call(typeof(FriendsLists), nameof(FriendsLists.Search));
+            var screen = Do(game, "type UiFriendSearch/InputNameField 100101\nclick UiFriendSearch/BtnSearch");
+            Assert.Equal("{\"like_name\":100101,\"page\":1,\"pagesize\":50}", Body(game, "tribute/search_firend"));
+            Assert.Contains("UiFriendSearch/RootTran/Search(Clone)/ItemPrefab1(Clone)/TxtName [Text] \"阿强<color=#B6B6B6>（待激活）</color>\"", screen);
+
+            Do(game, "click UiFriendSearch/BtnSearch");
+            Assert.Single(game.Server.Requests, r => r.Endpoint == "tribute/search_firend");
         }
 
         [Fact]
