@@ -93,6 +93,7 @@ namespace Player
         /// <summary>Carries out the commands, one a line, and gives back what they printed.</summary>
         public string Run(string commands)
         {
+            PlayerLoop.Install(); // what the commands start (a click's web request) goes on on the frame loop
             var output = new StringWriter();
             foreach (var raw in commands.Split('\n'))
             {

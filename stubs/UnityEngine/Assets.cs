@@ -215,6 +215,13 @@ namespace UnityEngine
         public void Stop() { if (mStartedAt >= 0f) Debug.Log("Audio stop: " + (clip ? clip.name : "(none)")); mStartedAt = -1f; }
         public void Pause() { mStartedAt = -1f; }
         public void UnPause() { Play(); }
+        /// <summary>A disabled source stops; enabled again it plays its clip if it plays on awake.</summary>
+        internal override void UpdateState(bool active)
+        {
+            base.UpdateState(active);
+            if (!active) Stop();
+            else if (playOnAwake && clip != null) Play();
+        }
         public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Debug.Log("Audio play at point: " + (c ? c.name : "(none)")); }
     }
 

@@ -144,6 +144,7 @@ namespace UnityEngine
         {
             var name = Path.GetFileName(path);
             var file = Find(path);
+            if (type == typeof(Object) && file != null && Path.GetExtension(file) == ".ogg") type = typeof(AudioClip);
             if (type == typeof(TextAsset) || type == typeof(Object) && file != null)
             {
                 return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = name };

@@ -381,7 +381,12 @@ namespace UnityEngine
         public Transform parent { get { return mParent; } set { SetParent(value, true); } }
         public Transform root { get { var t = this; while (t.mParent != null) t = t.mParent; return t; } }
         public int childCount { get { return Children.Count; } }
-        public Transform GetChild(int index) { return Children[index]; }
+        /// <summary>A placeholder answers an index past its children with new blank children, as its prefab would have carried them.</summary>
+        public Transform GetChild(int index)
+        {
+            while (gameObject.IsPlaceholder && index >= Children.Count) Placeholder.Prefab("Child" + Children.Count).transform.SetParentRaw(this);
+            return Children[index];
+        }
         public IEnumerator GetEnumerator() { return Children.ToList().GetEnumerator(); }
         public int hierarchyCount { get { return Children.Count; } }
 
