@@ -93,7 +93,8 @@ namespace Player
         /// <summary>Carries out the commands, one a line, and gives back what they printed.</summary>
         public string Run(string commands)
         {
-            PlayerLoop.Install(); // what the commands start (a click's web request) goes on on the frame loop
+            // Commands run game code (taps, typing): its awaits must come back on the frame loop.
+            PlayerLoop.Install();
             var output = new StringWriter();
             foreach (var raw in commands.Split('\n'))
             {
