@@ -108,6 +108,28 @@ namespace Game.Tests
             if (field == "coin") Assert.Contains("UiToast/TxtTips [Text] \"金币不足！\"", screen);
         }
 
+        /// <summary>A tap on the level-up mark over a booth (the Map scene's UiItemGameLvUp).</summary>
+        public static void ShowBoothUpLevel(int type)
+        {
+            VmCenter.GetVm<QFramework.Example.VmBoothUpLevel>().ShowBoothUpLevel(DataMng.Instance.mUserInfo.boothList[type]);
+        }
+
+        [Fact]
+        public void UpgradeToAStarLevelAsksTheServerThenShowsTheStar()
+        {
+            using var game = LoggedIn(s => Answer(s, "index/index", n => n["data"]["booth"][5]["level"] = 9));
+            game.Call(typeof(MainTests), nameof(ShowBoothUpLevel), 5);
+            game.Run("wait 1\nclick UiBoothUpLevel/BtnEx\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.Contains("UiBoothUpStar/TxtStar [Text] \"星级：1\"", screen);
+            Assert.Contains("UiBoothUpStar/TxtPrice [Text] \"150\"", screen);
+            Assert.Contains("UiBoothUpLevel/TxtCurLevel [Text] \"等级:10\"", screen);
+            // the fee of level 9 (5400, set at load) is paid; level 10's star adds 30 to the price and 600 to the fee
+            Assert.Contains("UiBoothUpLevel/TxtNeedPrice [Text] \"6000\"", screen);
+            Assert.Contains("UiNewGameMain/TxtCoinNum [Text] \"128.10万\"", screen);
+            Assert.Contains(game.Server.Requests, r => r.Endpoint == "booth/upgrade_booth" && r.Body.Contains("\"level\":10"));
+        }
+
         [Fact]
         public void HoldingAddSpeedSpendsPowerAndAnAdRefillsIt()
         {
