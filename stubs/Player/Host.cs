@@ -193,7 +193,7 @@ namespace Player
         static GameObject Find(string path, TextWriter output)
         {
             GameObject inactive = null;
-            foreach (var panel in UIKit.OpenPanels)
+            foreach (var panel in Panels())
                 foreach (var (p, go) in Walk(panel.gameObject, panel.gameObject.name))
                 {
                     if (p != path) continue;
@@ -204,10 +204,21 @@ namespace Player
             return null;
         }
 
+        /// <summary>The panels under the UI root's layers, bottom-most first: layer order, then sibling order.</summary>
+        static IEnumerable<UIPanel> Panels()
+        {
+            foreach (UILevel level in Enum.GetValues(typeof(UILevel)))
+                foreach (Transform child in UIRoot.Instance.GetLayer(level))
+                {
+                    var panel = child.GetComponent<UIPanel>();
+                    if (panel != null) yield return panel;
+                }
+        }
+
         /// <summary>Each open, active panel, top-most last, with its active widgets.</summary>
         static void Show(TextWriter output)
         {
-            foreach (var panel in UIKit.OpenPanels.Where(p => p.gameObject.activeInHierarchy))
+            foreach (var panel in Panels().Where(p => p.gameObject.activeInHierarchy))
             {
                 output.WriteLine("== " + panel.gameObject.name);
                 foreach (var (path, go) in Walk(panel.gameObject, panel.gameObject.name))

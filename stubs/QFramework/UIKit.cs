@@ -115,7 +115,7 @@ namespace QFramework
         static readonly List<UIPanel> sPanels = new List<UIPanel>();
 
         /// <summary>The panels that are open (shown or hidden, not closed), bottom-most first, as the layers draw them.</summary>
-        public static List<UIPanel> OpenPanels
+        static List<UIPanel> OpenPanels
         {
             get
             {
