@@ -279,32 +279,41 @@ namespace UnityEngine
         /// <summary>Instantiate's copy: values, and references into the copied tree pointed at their copies.</summary>
         internal static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
+            // A stand-in component keeps its state in fields of any visibility; a game component in serialized ones.
             bool own = from.GetType().Assembly == typeof(Object).Assembly;
             var stop = typeof(MonoBehaviour).IsAssignableFrom(from.GetType()) ? typeof(MonoBehaviour) : typeof(Behaviour).IsAssignableFrom(from.GetType()) ? typeof(Behaviour) : typeof(Component);
             foreach (var f in Fields(from.GetType(), stop))
             {
                 if (f.IsStatic || f.IsLiteral || f.IsInitOnly) continue;
-                if (own ? f.FieldType.Assembly == typeof(Object).Assembly && !typeof(Object).IsAssignableFrom(f.FieldType) && !f.FieldType.IsValueType && !f.FieldType.IsEnum : !IsSerialized(f)) continue;
                 if (typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
-                var v = f.GetValue(from);
-                if (own && v != null && !(v is string) && !(v is Object) && !f.FieldType.IsValueType) continue;
-                f.SetValue(to, Remap(v, map));
+                var t = f.FieldType;
+                bool plain = t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t);
+                if (own ? !plain && !IsSerialized(f) : !IsSerialized(f)) continue;
+                f.SetValue(to, Remap(f.GetValue(from), map, 0));
             }
         }
 
-        static object Remap(object v, Dictionary<Object, Object> map)
+        /// <summary>A copy as Unity's serializer makes it: references into the copied tree point at their copies, lists and serializable data are copied.</summary>
+        static object Remap(object v, Dictionary<Object, Object> map, int depth)
         {
             if (v is Object o) return map.TryGetValue(o, out var m) ? m : o;
+            if (v == null || v is string || v.GetType().IsValueType || depth > 7) return v;
             if (v is Array arr)
             {
                 var copy = Array.CreateInstance(arr.GetType().GetElementType(), arr.Length);
-                for (int i = 0; i < arr.Length; i++) copy.SetValue(Remap(arr.GetValue(i), map), i);
+                for (int i = 0; i < arr.Length; i++) copy.SetValue(Remap(arr.GetValue(i), map, depth + 1), i);
                 return copy;
             }
             if (v is System.Collections.IList list && v.GetType().IsGenericType)
             {
                 var copy = (System.Collections.IList)Activator.CreateInstance(v.GetType());
-                foreach (var item in list) copy.Add(Remap(item, map));
+                foreach (var item in list) copy.Add(Remap(item, map, depth + 1));
+                return copy;
+            }
+            if (v.GetType().IsDefined(typeof(SerializableAttribute), false) && v.GetType().GetConstructor(Type.EmptyTypes) != null)
+            {
+                var copy = Activator.CreateInstance(v.GetType());
+                foreach (var f in Fields(v.GetType(), null).Where(IsSerialized)) f.SetValue(copy, Remap(f.GetValue(v), map, depth + 1));
                 return copy;
             }
             return v;
