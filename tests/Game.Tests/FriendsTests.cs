@@ -228,20 +228,9 @@ namespace Game.Tests
             item.SetActive(false);
             var pull = go.AddComponent<PullToLoadMoreScript>();
             pull.mLoopListView = go.AddComponent<LoopListView2>();
-            go.AddComponent<RowTemplate>().mRow = item;
+            pull.mLoopListView.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = item });
             pull.dataSourceMgr = (ScrollDataMgr)go.AddComponent(source);
             return go;
-        }
-
-        /// <summary>Gives the list its row template on waking (Instantiate does not carry the list view's template list).</summary>
-        public class RowTemplate : MonoBehaviour
-        {
-            public GameObject mRow;
-
-            void Awake()
-            {
-                GetComponent<LoopListView2>().mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = mRow });
-            }
         }
 
         public static void Invite()
