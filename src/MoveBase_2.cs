@@ -22,17 +22,17 @@ public partial class MoveBase : CL.PoolObj {
     public void HandleOnSpeedAdd() {
         //已经加速
         if (Time.timeScale != 1f) {
-            // Counts the extra game time gained while timeScale is not 1, at the same scale as
-            // TimeEatEnd, which is 10 per unit.
+            // Counts, in seconds, the extra game time gained while timeScale is not 1; TimeEatEnd
+            // counts tenths of a second.
             TimeSpeedAdd += Time.timeScale * Time.deltaTime;
             // Once the count passes 0.1, whole tenths are moved off the end time. For example,
             // 0.25 gives v = 2, so TimeEatEnd drops by 2.
             if (TimeSpeedAdd > 0.1) {
                 int v = (int)(10 * TimeSpeedAdd);
                 TimeEatEnd -= v;
-                // This subtracts v, not v / 10, so the leftover count goes negative, for example
-                // 0.25 - 2 = -1.75.
-                TimeSpeedAdd -= v;
+                // The tenths moved off are taken from the count, which keeps the remainder, for
+                // example 0.25 - 0.2 = 0.05.
+                TimeSpeedAdd -= v / 10f;
             }
         }
     }

@@ -40,9 +40,17 @@ namespace CL
             // 任务中可能再添加任务, 所以先取出到期的
             var due = mTasks.FindAll(t => t.TimeRun <= Time.time);
             mTasks.RemoveAll(t => t.TimeRun <= Time.time);
+            // 一个任务出错不影响其它到期的任务
             foreach (var task in due)
             {
-                task.Action();
+                try
+                {
+                    task.Action();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
         }
     }

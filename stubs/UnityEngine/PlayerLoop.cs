@@ -270,7 +270,9 @@ namespace UnityEngine
     public static class Time
     {
         static float sTimeScale = 1f;
-        public static float deltaTime { get; private set; }
+        static float sDeltaTime;
+        /// <summary>The frame's scaled time; inside FixedUpdate the fixed step, as in Unity.</summary>
+        public static float deltaTime { get { return inFixedTimeStep ? fixedDeltaTime : sDeltaTime; } private set { sDeltaTime = value; } }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
