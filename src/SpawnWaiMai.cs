@@ -39,8 +39,8 @@ public class SpawnWaiMai : MonoBehaviour
         // RollShopIndex can return -1, which matches no case, so the courier gets no start
         // position.
         int shopIndex = QFramework.MonoSingleton<ShopMng>.Instance.RollShopIndex();
-        // While StepCurNovice is above 0 every courier goes to booth 0.
-        if (DataMng.mUserData.StepCurNovice > 0)
+        // During the guide (StepCurNovice below int.MaxValue) every courier goes to booth 0.
+        if (DataMng.mUserData.StepCurNovice < int.MaxValue)
         {
             shopIndex = 0;
         }

@@ -1,6 +1,6 @@
 // J48-J51: the street (customers buying at booths, renting and upgrading booths, the visitor chain and the take-out
 // courier, the camera, chat bubbles, the sale and store buildings), run through the world's own classes on
-// the Map scene's objects that World.Build makes. Also the rules under them: payment, booth figures, BigVal, CLMath.
+// the Map scene's objects that World makes. Also the rules under them: payment, booth figures, BigVal, CLMath.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +20,13 @@ namespace Game.Tests
     /// buildings), and in-game probes. Runs inside the game's context through GameSession.Call.</summary>
     public static class World
     {
+        /// <summary>The objects appear when the Map scene loads, after the home index came.</summary>
         public static void Build()
+        {
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => { if (scene.name == "Map") Make(); };
+        }
+
+        static void Make()
         {
             var choose = new GameObject("ChooseMng");
             choose.SetActive(false);
@@ -136,6 +142,68 @@ namespace Game.Tests
             var shop = ShopMng.Instance.mShops[i];
             return (shop.TranStand.gameObject.activeSelf ? "stand" : "") + (shop.TranBuild.gameObject.activeSelf ? "lot" : "");
         }
+
+        /// <summary>The visitors in the street (scholar, courier, rich man, explorer, take-out courier).</summary>
+        public static string[] Visitors()
+        {
+            return UnityEngine.Object.FindObjectsOfType<CL.PoolObj>()
+                .Where(v => v is AiBase || v is ManWaiMai).Select(v => v.GetType().Name).ToArray();
+        }
+
+        /// <summary>Sends take-out couriers; each starts on the path of its booth, so their start rows tell how many booths they go to.</summary>
+        public static int CourierBooths(int couriers)
+        {
+            var rows = new HashSet<float>();
+            for (int i = 0; i < couriers; i++)
+            {
+                SpawnWaiMai.Ins.GetOneWaiMai(30);
+                rows.Add(SpawnWaiMai.Ins.MyPool.GetComponentsInChildren<ManWaiMai>().Last().transform.position.y);
+            }
+            return rows.Count;
+        }
+
+        /// <summary>A finger down on the street at screen height from, then dragged to height to.</summary>
+        public static bool Drag(float from, float to)
+        {
+            var street = UnderUi.Ins.GoCtrlCamera;
+            Input.mousePosition = new UnityEngine.Vector3(540, from, 0);
+            if (!Tap(street)) return false;
+            Input.mousePosition = new UnityEngine.Vector3(540, to, 0);
+            return Tap(street, "OnMouseDrag");
+        }
+
+        public static float CameraY() { return Camera.main.transform.position.y; }
+
+        public static float LevelLabelY(int booth) { return ShopMng.Instance.mShops[booth].mItemLvUp.transform.localPosition.y; }
+
+        /// <summary>What the booths say, as "type:text", while their bubble shows.</summary>
+        public static string[] BoothTalk()
+        {
+            return ShopMng.Instance.mShops.Where(s => s.mItemTanFan != null && s.mItemTanFan.GoBoard.activeSelf)
+                .Select(s => s.mData.type + ":" + s.mItemTanFan.TxtTanFan.text).ToArray();
+        }
+
+        /// <summary>A booth's bubble starts hidden, as its prefab has it (a placeholder shows all its children).</summary>
+        public static void HideBoothBubbles()
+        {
+            foreach (var shop in ShopMng.Instance.mShops) shop.mItemTanFan.GoBoard.SetActive(false);
+        }
+
+        public static string[] CustomerTalk()
+        {
+            return UnityEngine.Object.FindObjectsOfType<UiItemGameTalkOnAi>().Select(t => t.TxtTips.text).ToArray();
+        }
+
+        public static bool TapBuilding(string name) { return Tap(GameObject.Find(name)); }
+
+        public static string BuildingLook(string name)
+        {
+            var go = GameObject.Find(name);
+            return go.transform.Find("Armature").gameObject.activeSelf && go.GetComponent<Collider2D>().enabled ? "shown" : "hidden";
+        }
+
+        /// <summary>What a snack draw or the unlocked sale sends.</summary>
+        public static void SaleOpens() { TypeEventSystem.Send(new EventOnSaleOpen { show = true }); }
 
         public static long Coin() { return DataMng.mUserData.Coin; }
 
@@ -289,6 +357,134 @@ namespace Game.Tests
             Assert.Contains("UiBoothUpLevel/TxtCurLevel [Text] \"等级:50\"", screen);
         }
 
+        static bool Until(GameSession game, Func<bool> condition, double seconds)
+        {
+            for (double t = 0; t < seconds; t += 0.25)
+            {
+                if (condition()) return true;
+                game.Wait(0.25);
+            }
+            return condition();
+        }
+
+        /// <summary>The home index with visitors every 1-2 s, waiting 2 s; only the roles given have a chance.</summary>
+        static JsonNode Visitors(params int[] roles)
+        {
+            var index = Answer("index/index");
+            var npc = index["data"]["npc_npc"];
+            npc["cooling_sec_min"] = 1;
+            npc["cooling_sec_max"] = 2;
+            foreach (var role in npc["role_list"].AsArray())
+            {
+                role["chance"] = roles.Contains((int)role["role"]) ? 1 : 0;
+                role["waiting_sec"] = 2;
+            }
+            return index;
+        }
+
+        [Fact]
+        public void VisitorsComeOneAfterAnother()
+        {
+            // The courier is a hundred times likelier than the scholar but has no visits left today.
+            var index = Visitors(3);
+            index["data"]["npc_npc"]["role_list"][0]["chance"] = 100;
+            index["data"]["npc_npc"]["role_list"][0]["reduce_num"] = 0;
+            using var game = LoggedIn(s => s.SetAnswer("index/index", index.ToJsonString()));
+            const string bubble = "UiGameEffect/PoolXueZhe/mPrefab(Clone)/BtnClick [Button]";
+            Assert.True(Until(game, () => Lines(game.Show()).Contains(bubble), 10));
+            Assert.Equal(new[] { "ManXueZhe" }, (string[])Probe(game, nameof(World.Visitors)));
+
+            // Untapped, the scholar walks on after its wait and leaves at the end of the street; then the next one comes.
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.Visitors))).Length == 0, 10));
+            Assert.DoesNotContain(bubble, Lines(game.Show()));
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.Visitors))).Length == 1, 5));
+            Assert.Equal(new[] { "ManXueZhe" }, (string[])Probe(game, nameof(World.Visitors)));
+        }
+
+        [Fact]
+        public void TakeOutCourierCooksTwentyOrdersThenLeavesOnTap()
+        {
+            var index = Visitors(1);
+            foreach (var booth in index["data"]["booth"].AsArray()) booth["cooking_seconds"] = 0;
+            using var game = LoggedIn(s => s.SetAnswer("index/index", index.ToJsonString()));
+            Assert.True(Until(game, () => Lines(game.Show()).Contains("UiGameEffect/PoolWaiMai/mPrefab(Clone)/mText [Text] \"20/20\""), 15));
+            // Done, the courier can be tapped: the tip tells the take-out's earnings; closing it sends the courier off.
+            game.Run("click UiGameEffect/PoolWaiMai/mPrefab(Clone)/BtnClick");
+            Assert.Contains(Lines(game.Show()), l => l.StartsWith("UiTakeOutTip/TxtTip [Text] \"这单外卖获得了<color=#D4332B>") && l.EndsWith("金币</color>收益\""));
+            game.Run("click UiTakeOutTip/BtnClose");
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.Visitors))).Length == 0, 10));
+            Assert.DoesNotContain("UiGameEffect/PoolWaiMai/mPrefab(Clone)/BtnClick [Button]", Lines(game.Show()));
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.Visitors))).Length == 1, 5));
+
+            // Couriers go to the rented booths at random, not all to the first.
+            Assert.True((int)Probe(game, nameof(World.CourierBooths), 12) > 1);
+        }
+
+        [Fact]
+        public void DraggingScrollsTheStreetWithinItsBounds()
+        {
+            using var game = LoggedIn();
+            float top = (float)Probe(game, nameof(World.CameraY));
+            // Behind the notice the street does not take the finger.
+            Assert.False((bool)Probe(game, nameof(World.Drag), 500f, 700f));
+            game.Run("click UiAnnounce/BtnClose\nclick UiOnLineBack/BtnClose");
+            game.Wait(1);
+            float label = (float)Probe(game, nameof(World.LevelLabelY), 0);
+
+            // A drag up scrolls down at most 5 units, and the booths' labels follow.
+            Assert.True((bool)Probe(game, nameof(World.Drag), 500f, 700f));
+            game.Wait(2);
+            Assert.Equal(top - 5, (float)Probe(game, nameof(World.CameraY)), 3);
+            Assert.True((float)Probe(game, nameof(World.LevelLabelY), 0) > label);
+            // Never below the bottom of the street, nor above its top.
+            Probe(game, nameof(World.Drag), 500f, 700f);
+            game.Wait(2);
+            Assert.Equal(0f, (float)Probe(game, nameof(World.CameraY)), 3);
+            Probe(game, nameof(World.Drag), 700f, 500f);
+            game.Wait(2);
+            Probe(game, nameof(World.Drag), 700f, 500f);
+            game.Wait(2);
+            Assert.Equal(top, (float)Probe(game, nameof(World.CameraY)), 3);
+        }
+
+        [Fact]
+        public void BoothsAndCustomersTalk()
+        {
+            using var game = LoggedIn();
+            Probe(game, nameof(World.HideBoothBubbles));
+            var init = Answer("index/initParams")["data"];
+            // Every 8-15 s a booth says a line of its own for 5 s.
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.BoothTalk))).Length > 0, 16));
+            var talk = ((string[])Probe(game, nameof(World.BoothTalk))).Single().Split(':');
+            Assert.Contains(talk[1], init["booth_level"][int.Parse(talk[0])]["talk_list"].AsArray().Select(t => (string)t));
+            game.Wait(5.2);
+            Assert.Empty((string[])Probe(game, nameof(World.BoothTalk)));
+            // Every 5-12 s a customer in the street says something.
+            Assert.True(Until(game, () => ((string[])Probe(game, nameof(World.CustomerTalk))).Length > 0, 13));
+            Assert.Contains(((string[])Probe(game, nameof(World.CustomerTalk))).Single(), init["customertalk"].AsArray().Select(t => (string)t));
+        }
+
+        [Fact]
+        public void SaleAndStoreBuildingsOpenWhenThereIsSomethingToSell()
+        {
+            var index = Answer("index/index");
+            index["data"]["possession"]["rand_num"] = 0;
+            using var game = LoggedIn(s => s.SetAnswer("index/index", index.ToJsonString()));
+            game.Run("click UiAnnounce/BtnClose\nclick UiOnLineBack/BtnClose");
+            Assert.Equal("hidden", Probe(game, nameof(World.BuildingLook), "GoSale"));
+            Assert.False((bool)Probe(game, nameof(World.TapBuilding), "GoStore"));
+
+            Probe(game, nameof(World.SaleOpens));
+            Assert.Equal("shown", Probe(game, nameof(World.BuildingLook), "GoStore"));
+            Assert.True((bool)Probe(game, nameof(World.TapBuilding), "GoSale"));
+            game.Wait(0.5);
+            Assert.Contains("== UiSellView", Lines(game.Show()));
+            game.Run("click UiSellView/BtnClose");
+            Assert.True((bool)Probe(game, nameof(World.TapBuilding), "GoStore"));
+            game.Wait(0.5);
+            Assert.Contains("== UiWarehouse", Lines(game.Show()));
+        }
+
         [Fact]
         public void SpeedUpEndsMealsSoonerAndPaymentsStackTheMultipliers()
         {
@@ -307,6 +503,50 @@ namespace Game.Tests
             game.Run("press UiNewGameMain/AddSpeed");
             game.Wait(1);
             Assert.Equal(coin + 240, (long)Probe(game, nameof(World.Coin)));
+        }
+
+        [Fact]
+        public void BigValArithmeticAndFormatting()
+        {
+            Assert.Equal("1000", (new BigVal("999") + 1).Num);
+            var minus = new BigVal(3) - new BigVal(5);
+            Assert.Equal(("2", true), (minus.Num, minus.Negative));
+            Assert.Equal("1", (new BigVal("1000") - new BigVal("999")).Num);
+            var sum = new BigVal(-3) + new BigVal(-4);
+            Assert.Equal(("7", true), (sum.Num, sum.Negative));
+            Assert.Equal("408", (new BigVal(12) * new BigVal(34)).Num);
+            Assert.Equal("142", (new BigVal(1000) / new BigVal(7)).Num);
+            Assert.True(new BigVal("100") > new BigVal("99"));
+            Assert.True(new BigVal(-3) < new BigVal(-2));
+            Assert.True(new BigVal(-3) < new BigVal(2));
+            Assert.Equal(0.33f, BigVal.GetPrecent(new BigVal(1), new BigVal(3)));
+
+            Assert.Equal(new[] { "123", "1,234", "12.3K", "123K", "1.23M", "1.00G" },
+                new[] { "123", "1234", "12345", "123456", "1234567", "1000000000" }.Select(n => new BigVal(n).ToString()));
+
+            // The two-letter notation: each unit is a thousand times the one before.
+            Assert.Equal((27, "BA"), (BigVal.GetUnit("2BA"), BigVal.GetStrUnit(27)));
+            Assert.Equal("1.500AB", BigVal.ScaleAdd("1AB", "500AA"));
+            Assert.True(BigVal.isACanSubB("1AB", "999AA"));
+            Assert.Equal("1A", BigVal.SAdd("19", "1"));
+        }
+
+        [Fact]
+        public void ClockAndVersionRules()
+        {
+            // The meal and cooking timers count tenths of a second of the same clock.
+            long seconds = CLMath.GetUnixTime();
+            Assert.InRange(CL.CLMath.GetUnixTime(10) - 10 * seconds, 0, 20);
+            Assert.Equal("25:01:01", CLMath.GetSpanTime(90061));
+            Assert.Equal("02:05", CLMath.GetSpanTime2(3725));
+            Assert.Equal("00:00:00", CLMath.GetSpanTimeByEnd(seconds - 5));
+            Assert.True(CLMath.IsCountDown(seconds + 60));
+
+            // 1 when the second version is newer, part by part as numbers.
+            Assert.Equal(1, CLMath.CompareVersion("1.0.0", "1.0.1"));
+            Assert.Equal(1, CLMath.CompareVersion("1.2.0", "1.10.0"));
+            Assert.Equal(0, CLMath.CompareVersion("1.0.0", "1.0.0"));
+            Assert.Equal(-1, CLMath.CompareVersion("2.0.0", "1.9.9"));
         }
     }
 }
