@@ -6,8 +6,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
 
     /// <summary>Runtime listeners only; an exception in one is logged and the others still run, as in Unity.</summary>
     [Serializable]
@@ -15,12 +13,8 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> mListeners = new List<Delegate>();
         public void RemoveAllListeners() { mListeners.Clear(); }
-        public int GetPersistentEventCount() { return 0; }
-        /// <summary>How many listeners it has now (the host's view).</summary>
-        public int ListenerCount { get { return mListeners.Count; } }
         /// <summary>Adds any delegate whose parameters fit the event (a binding engine's way in).</summary>
         public void AddDelegate(Delegate d) { mListeners.Add(d); }
-        public void RemoveDelegate(Delegate d) { mListeners.Remove(d); }
         protected void Raise(params object[] args)
         {
             foreach (var d in mListeners.ToArray())
@@ -39,7 +33,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { mListeners.Add(call); }
-        public void RemoveListener(UnityAction call) { mListeners.Remove(call); }
         public void Invoke() { Raise(); }
     }
 
@@ -47,23 +40,7 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { mListeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { mListeners.Remove(call); }
         public void Invoke(T0 arg0) { Raise(arg0); }
     }
 
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { mListeners.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { mListeners.Remove(call); }
-        public void Invoke(T0 arg0, T1 arg1) { Raise(arg0, arg1); }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) { mListeners.Add(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { mListeners.Remove(call); }
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2) { Raise(arg0, arg1, arg2); }
-    }
 }
