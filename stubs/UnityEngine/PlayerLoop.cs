@@ -54,7 +54,7 @@ namespace UnityEngine
         static float sFixedAccumulator;
         static int sPending;
 
-        /// <summary>Work on other threads (web requests) that the frame loop waits for; a host that simulates time waits while it is above zero.</summary>
+        /// <summary>Web requests whose answer has not arrived yet; a host that simulates time waits while it is above zero (an answer that arrived runs at the next frame).</summary>
         public static int PendingIO { get { return Volatile.Read(ref sPending); } }
         internal static void BeginIO() { Interlocked.Increment(ref sPending); }
         internal static void EndIO() { Interlocked.Decrement(ref sPending); }
@@ -270,7 +270,9 @@ namespace UnityEngine
     public static class Time
     {
         static float sTimeScale = 1f;
-        public static float deltaTime { get; private set; }
+        static float sDeltaTime;
+        /// <summary>The frame's scaled time; inside FixedUpdate the fixed step, as in Unity.</summary>
+        public static float deltaTime { get { return inFixedTimeStep ? fixedDeltaTime : sDeltaTime; } private set { sDeltaTime = value; } }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
