@@ -67,14 +67,6 @@ namespace Game.Tests
             list.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = row });
         }
 
-        /// <summary>The copy's list view gets the templates too: the stand-in's Instantiate leaves out LoopListView2's
-        /// serialized template list (Unity copies it).</summary>
-        public static void CopyLogTemplates()
-        {
-            var panel = UIKit.GetPanel<UiSellView>();
-            panel.TempScroll.GetComponent<LoopListView2>().mItemPrefabDataList.AddRange(panel.DetailScroll.GetComponent<LoopListView2>().mItemPrefabDataList);
-        }
-
         [Fact]
         public void ShopTabBuysGoodsAndStaples()
         {
@@ -266,9 +258,7 @@ namespace Game.Tests
             game.Call(typeof(ShopTests), nameof(OpenSellView));
             game.Wait(1);
             game.Call(typeof(ShopTests), nameof(BuildSellLogScroll));
-            game.Run("click UiSellView/BtnSellDetail");
-            game.Call(typeof(ShopTests), nameof(CopyLogTemplates));
-            var log = Show(game, "wait 1");
+            var log = Show(game, "click UiSellView/BtnSellDetail\nwait 1");
             Assert.Equal("{\"page\":\"1\",\"pagesize\":\"50\",\"pnum\":\"0\"}", Body(game, "shop/sell_log"));
             Assert.Equal(4, log.Count(l => l.StartsWith("UiSellView/DetailScroll(Clone)/ItemPrefab1(Clone)/TxtIndex [Text]")));
             Assert.Contains("UiSellView/DetailScroll(Clone)/ItemPrefab1(Clone)/TxtPrice [Text] \"0.3元\"", log);
