@@ -1,4 +1,4 @@
-// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaProxy, AndroidJavaRunnable): every call goes to the simulated phone in AndroidPhone.cs.
+// Stand-in for Unity's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable): every call goes to the simulated phone in AndroidPhone.cs.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -24,8 +24,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { AndroidPhone.Invoke(this, methodName, args); }
         public T Call<T>(string methodName, params object[] args) { return As<T>(AndroidPhone.Invoke(this, methodName, args)); }
-        public void CallStatic(string methodName, params object[] args) { AndroidPhone.InvokeStatic(mClassName, methodName, args); }
-        public T CallStatic<T>(string methodName, params object[] args) { return As<T>(AndroidPhone.InvokeStatic(mClassName, methodName, args)); }
         public T Get<T>(string fieldName) { return As<T>(mFields.TryGetValue(fieldName, out var v) ? v : null); }
         public void Set<T>(string fieldName, T val) { mFields[fieldName] = val; }
         public T GetStatic<T>(string fieldName) { return As<T>(AndroidPhone.GetStatic(mClassName, fieldName)); }
@@ -48,17 +46,4 @@ namespace UnityEngine
         public AndroidJavaClass(string className) : base(className, true) { }
     }
 
-    /// <summary>A C# object that implements a Java interface: the phone calls its methods by name.</summary>
-    public class AndroidJavaProxy
-    {
-        public readonly string javaInterface;
-        public AndroidJavaProxy(string javaInterface) { this.javaInterface = javaInterface; }
-
-        public virtual AndroidJavaObject Invoke(string methodName, object[] args)
-        {
-            var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null) { Debug.Log("Android: " + javaInterface + " proxy has no method " + methodName); return null; }
-            return m.Invoke(this, args) as AndroidJavaObject;
-        }
-    }
 }

@@ -89,11 +89,6 @@ namespace UnityEngine
             return null;
         }
 
-        internal static object InvokeStatic(string className, string method, object[] args)
-        {
-            return Invoke(new AndroidJavaClass(className), method, args);
-        }
-
         internal static object GetStatic(string className, string field)
         {
             if (className == Player && field == "currentActivity") return CurrentActivity;

@@ -7,7 +7,7 @@ using UnityEngine;
 namespace QFramework
 {
     /// <summary>The UIRoot layers, bottom to top.</summary>
-    public enum UILevel { Bg, Common, Pop, PopUI, Top }
+    public enum UILevel { Bg, Common, PopUI, Pop, Top }
 
     public interface IUIData { }
 

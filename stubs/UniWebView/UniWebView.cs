@@ -1,4 +1,4 @@
-// Stand-in for the UniWebView component: "opens" a page by fetching it with UnityWebRequest (so it goes to GAME_SERVER) and keeps its address and text readable.
+// Stand-in for the UniWebView component: "opens" a page by fetching it with UnityWebRequest (so it goes to GAME_SERVER); what it shows is logged.
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -12,10 +12,6 @@ public class UniWebView : MonoBehaviour
     public Rect Frame { get; set; }
     /// <summary>The address of the page that was loaded last ("about:blank" for an HTML string).</summary>
     public string Url { get; private set; }
-    /// <summary>The text of the page loaded last (the HTML as the server sent it).</summary>
-    public string PageText { get; private set; }
-    /// <summary>Whether the view is shown on the screen.</summary>
-    public bool Visible { get; private set; }
 
     int mLoads;
 
@@ -23,13 +19,12 @@ public class UniWebView : MonoBehaviour
     {
         int load = ++mLoads;
         Url = url;
-        PageText = null;
         var request = UnityWebRequest.Get(url);
         request.SendWebRequest().completed += _ =>
         {
             if (this == null || load != mLoads) return;
             if (request.result == UnityWebRequest.Result.ConnectionError) { Debug.Log("UniWebView: " + url + " failed: " + request.error); return; }
-            PageText = request.downloadHandler.text;
+            Debug.Log("UniWebView: page " + url + " loaded: " + request.downloadHandler.text);
             OnPageFinished?.Invoke(this, (int)request.responseCode, url);
         };
     }
@@ -38,10 +33,9 @@ public class UniWebView : MonoBehaviour
     {
         int load = ++mLoads;
         Url = "about:blank";
-        PageText = htmlString;
         PlayerLoop.Post(() => { if (this != null && load == mLoads) OnPageFinished?.Invoke(this, 200, Url); });
     }
 
-    public void Show() { Visible = true; }
-    public void Hide() { Visible = false; }
+    public void Show() { Debug.Log("UniWebView: shown " + Url); }
+    public void Hide() { Debug.Log("UniWebView: hidden " + Url); }
 }

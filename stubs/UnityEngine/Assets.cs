@@ -7,16 +7,11 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp }
-    public enum SpriteMeshType { FullRect, Tight }
 
     public class Texture : Object
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     /// <summary>A blank texture: it knows its size and keeps the pixels that are set on it.</summary>
@@ -30,28 +25,13 @@ namespace UnityEngine
             this.width = width; this.height = height; format = textureFormat;
             mPixels = new Color32[width * height];
         }
-        public static Texture2D whiteTexture { get { return new Texture2D(4, 4); } }
         public Color GetPixel(int x, int y) { return mPixels[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)]; }
         public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * width), (int)(v * height)); }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) mPixels[y * width + x] = c; }
-        public Color[] GetPixels() { return mPixels.Select(p => (Color)p).ToArray(); }
-        public Color[] GetPixels(int x, int y, int w, int h)
-        {
-            var r = new Color[w * h];
-            for (int j = 0; j < h; j++) for (int i = 0; i < w; i++) r[j * w + i] = GetPixel(x + i, y + j);
-            return r;
-        }
-        public void SetPixels(Color[] colors) { for (int i = 0; i < Math.Min(colors.Length, mPixels.Length); i++) mPixels[i] = colors[i]; }
-        public void SetPixels(int x, int y, int w, int h, Color[] colors)
-        {
-            for (int j = 0; j < h; j++) for (int i = 0; i < w; i++) SetPixel(x + i, y + j, colors[j * w + i]);
-        }
         public Color32[] GetPixels32() { return (Color32[])mPixels.Clone(); }
-        public void SetPixels32(Color32[] colors) { Array.Copy(colors, mPixels, Math.Min(colors.Length, mPixels.Length)); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public bool Resize(int w, int h) { width = w; height = h; mPixels = new Color32[w * h]; return true; }
-        public void Reinitialize(int w, int h) { Resize(w, h); }
 
         /// <summary>Reads the size from a PNG or JPEG header; the pixels stay blank.</summary>
         public bool LoadImage(byte[] data)
@@ -140,8 +120,7 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
-        public Bounds bounds { get { return new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0)); } }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f, uint extrude = 0, SpriteMeshType meshType = SpriteMeshType.Tight)
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
             return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
         }
@@ -162,7 +141,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
     }
 
     public class Material : Object
@@ -174,13 +152,8 @@ namespace UnityEngine
         public Texture mainTexture { get; set; }
         public void SetFloat(string name, float value) { }
         public void SetFloat(int id, float value) { }
-        public void SetColor(string name, Color value) { }
-        public void SetTexture(string name, Texture value) { }
-        public void SetVector(string name, Vector4 value) { }
         public void SetInt(string name, int value) { }
         public float GetFloat(string name) { return 0f; }
-        public void EnableKeyword(string k) { }
-        public void DisableKeyword(string k) { }
     }
 
     public class Font : Object { }
@@ -189,7 +162,6 @@ namespace UnityEngine
     {
         public float length { get; set; } = 1f;
         public int samples { get { return 44100; } }
-        public int frequency { get { return 44100; } }
     }
 
     /// <summary>Plays nothing; what it is told to play is logged.</summary>
@@ -200,21 +172,15 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
         public float time { get; set; }
-        public float spatialBlend { get; set; }
         public bool isPlaying
         {
             get { return mStartedAt >= 0f && (loop || clip == null || Time.unscaledTime - mStartedAt < clip.length); }
         }
         public void Play() { mStartedAt = Time.unscaledTime; Debug.Log("Audio play: " + (clip ? clip.name : "(none)") + (loop ? " (loop)" : "")); }
         public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { Debug.Log("Audio play one shot: " + (c ? c.name : "(none)")); }
-        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         public void Stop() { if (mStartedAt >= 0f) Debug.Log("Audio stop: " + (clip ? clip.name : "(none)")); mStartedAt = -1f; }
-        public void Pause() { mStartedAt = -1f; }
-        public void UnPause() { Play(); }
         /// <summary>A disabled source stops; enabled again it plays its clip if it plays on awake.</summary>
         internal override void UpdateState(bool active)
         {
@@ -222,34 +188,21 @@ namespace UnityEngine
             if (!active) Stop();
             else if (playOnAwake && clip != null) Play();
         }
-        public static void PlayClipAtPoint(AudioClip c, Vector3 position) { Debug.Log("Audio play at point: " + (c ? c.name : "(none)")); }
     }
 
     public class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     /// <summary>An orthographic camera whose screen is Screen.width x Screen.height around its position.</summary>
     public class Camera : Behaviour
     {
         public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")) ?? Object.FindObjectOfType<Camera>(); } }
         public float orthographicSize { get; set; } = 5f;
-        public bool orthographic { get; set; } = true;
-        public float fieldOfView { get; set; } = 60f;
         public float depth { get; set; }
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public Color backgroundColor { get; set; }
-        public CameraClearFlags clearFlags { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public RenderTexture targetTexture { get; set; }
         public float aspect { get { return (float)Screen.width / Screen.height; } }
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
         float UnitsPerPixel { get { return orthographicSize * 2f / Screen.height; } }
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
@@ -261,18 +214,9 @@ namespace UnityEngine
             var c = transform.position;
             return new Vector3(c.x + (s.x - Screen.width / 2f) * UnitsPerPixel, c.y + (s.y - Screen.height / 2f) * UnitsPerPixel, c.z + s.z);
         }
-        public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-        public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
-        public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-        public Ray ScreenPointToRay(Vector3 s) { return new Ray(ScreenToWorldPoint(s), Vector3.forward); }
         public void Render() { }
     }
 
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-    }
 
     public static class RectTransformUtility
     {
@@ -283,19 +227,9 @@ namespace UnityEngine
             localPoint = rect.InverseTransformPoint(world);
             return true;
         }
-        public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
-        {
-            worldPoint = cam != null ? cam.ScreenToWorldPoint(screenPoint) : (Vector3)(screenPoint - new Vector2(Screen.width / 2f, Screen.height / 2f));
-            return true;
-        }
         public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint)
         {
             return cam != null ? (Vector2)cam.WorldToScreenPoint(worldPoint) : new Vector2(worldPoint.x + Screen.width / 2f, worldPoint.y + Screen.height / 2f);
-        }
-        public static bool RectangleContainsScreenPoint(RectTransform rect, Vector2 screenPoint, Camera cam = null)
-        {
-            ScreenPointToLocalPointInRectangle(rect, screenPoint, cam, out var local);
-            return rect.rect.Contains(local);
         }
     }
 
@@ -303,12 +237,8 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
         public Material material { get; set; }
-        public Material sharedMaterial { get { return material; } set { material = value; } }
         public Material[] materials { get; set; } = new Material[0];
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.one); } }
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
     }
 
     public class SpriteRenderer : Renderer
@@ -316,7 +246,6 @@ namespace UnityEngine
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
-        public bool flipY { get; set; }
         public Vector2 size { get; set; } = Vector2.one;
     }
 
@@ -324,9 +253,7 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour
     {
-        public bool isTrigger { get; set; }
         public Vector2 offset { get; set; }
-        public bool OverlapPoint(Vector2 point) { return false; }
     }
     public class BoxCollider2D : Collider2D { public Vector2 size { get; set; } = Vector2.one; }
     public class CircleCollider2D : Collider2D { public float radius { get; set; } = 0.5f; }
@@ -335,14 +262,8 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
-        public bool isKinematic { get; set; }
-        public float gravityScale { get; set; } = 1f;
     }
 
-    public static class Physics2D
-    {
-        public static Collider2D OverlapPoint(Vector2 point) { return null; }
-    }
 
     /// <summary>Plays for its duration on the frame clock.</summary>
     public class ParticleSystem : Component
@@ -352,30 +273,18 @@ namespace UnityEngine
         public bool loop { get; set; }
         public bool isPlaying { get { return mStartedAt >= 0f && (loop || Time.time - mStartedAt < duration); } }
         public bool isStopped { get { return !isPlaying; } }
-        public bool isPaused { get { return false; } }
-        public MainModule main { get { return new MainModule(this); } }
         public void Play() { mStartedAt = Time.time; }
         public void Play(bool withChildren) { Play(); }
         public void Stop() { mStartedAt = -1f; }
         public void Stop(bool withChildren) { Stop(); }
         public void Clear() { }
         public void Clear(bool withChildren) { }
-        public void Simulate(float t) { }
-        public struct MainModule
-        {
-            readonly ParticleSystem mOwner;
-            internal MainModule(ParticleSystem owner) { mOwner = owner; }
-            public float duration { get { return mOwner.duration; } set { mOwner.duration = value; } }
-            public bool loop { get { return mOwner.loop; } set { mOwner.loop = value; } }
-            public float simulationSpeed { get; set; }
-        }
     }
 
     [Serializable]
     public struct Keyframe
     {
         public float time, value, inTangent, outTangent;
-        public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0; }
         public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
     }
 
@@ -395,8 +304,6 @@ namespace UnityEngine
                     return Mathf.Lerp(keys[i - 1].value, keys[i].value, Mathf.InverseLerp(keys[i - 1].time, keys[i].time, t));
             return keys[keys.Length - 1].value;
         }
-        public static AnimationCurve Linear(float ts, float vs, float te, float ve) { return new AnimationCurve(new Keyframe(ts, vs), new Keyframe(te, ve)); }
-        public static AnimationCurve EaseInOut(float ts, float vs, float te, float ve) { return Linear(ts, vs, te, ve); }
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -406,25 +313,16 @@ namespace UnityEngine
         public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
         public int sortingOrder { get; set; }
-        public bool overrideSorting { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        public string sortingLayerName { get; set; }
-        public Canvas rootCanvas { get { return GetComponentInParent<Canvas>(); } }
-        public static void ForceUpdateCanvases() { }
     }
 
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-        public bool ignoreParentGroups { get; set; }
     }
 
     public class CanvasRenderer : Component
     {
-        public void SetAlpha(float a) { }
-        public float GetAlpha() { return 1f; }
     }
 
     public class Animator : Behaviour
@@ -432,17 +330,7 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public void Play(string stateName) { }
         public void Play(string stateName, int layer) { }
-        public void SetTrigger(string name) { }
-        public void SetBool(string name, bool value) { }
-        public void SetInteger(string name, int value) { }
         public void SetFloat(string name, float value) { }
     }
 
-    public struct LayerMask
-    {
-        public int value;
-        public static int NameToLayer(string name) { return 0; }
-        public static int GetMask(params string[] names) { return -1; }
-        public static implicit operator int(LayerMask m) { return m.value; }
-    }
 }

@@ -79,10 +79,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public int timeout { get; set; }
-        public bool chunkedTransfer { get; set; }
-        public bool useHttpContinue { get; set; }
-        public bool disposeDownloadHandlerOnDispose { get; set; } = true;
-        public bool disposeUploadHandlerOnDispose { get; set; } = true;
         public long responseCode { get; private set; }
         public string error { get; private set; }
         public bool isDone { get; private set; }
@@ -90,8 +86,6 @@ namespace UnityEngine.Networking
         public bool isNetworkError { get { return result == Result.ConnectionError; } }
         public bool isHttpError { get { return result == Result.ProtocolError; } }
         public float downloadProgress { get { return isDone ? 1f : 0f; } }
-        public float uploadProgress { get { return isDone ? 1f : 0f; } }
-        public ulong downloadedBytes { get { return (ulong)(downloadHandler?.data?.Length ?? 0); } }
 
         public UnityWebRequest() { }
         public UnityWebRequest(string url) { this.url = url; }
@@ -112,9 +106,6 @@ namespace UnityEngine.Networking
         }
 
         public void SetRequestHeader(string name, string value) { mHeaders[name] = value; }
-        public string GetRequestHeader(string name) { return mHeaders.TryGetValue(name, out var v) ? v : null; }
-        public string GetResponseHeader(string name) { return mResponseHeaders.TryGetValue(name, out var v) ? v : null; }
-        public Dictionary<string, string> GetResponseHeaders() { return mResponseHeaders; }
         public void Abort() { }
         public void Dispose() { }
 

@@ -88,20 +88,17 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
-        float mValue, mMin, mMax = 1f;
+        float mValue;
         RectTransform mHandleRect;
         SliderEvent mOnValueChanged = new SliderEvent();
         public SliderEvent onValueChanged { get { return mOnValueChanged; } set { mOnValueChanged = value; } }
-        public float minValue { get { return mMin; } set { mMin = value; this.value = mValue; } }
-        public float maxValue { get { return mMax; } set { mMax = value; this.value = mValue; } }
-
-        /// <summary>Kept between minValue and maxValue; a change raises onValueChanged.</summary>
+        /// <summary>Kept between 0 and 1; a change raises onValueChanged.</summary>
         public float value
         {
             get { return mValue; }
             set
             {
-                value = Mathf.Clamp(value, mMin, mMax);
+                value = Mathf.Clamp01(value);
                 if (mValue == value) return;
                 mValue = value;
                 mOnValueChanged.Invoke(value);
