@@ -9,30 +9,18 @@ using QFramework.Example;
 using SuperScrollView;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
     public class FriendsTests
     {
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
-        static GameSession LoggedIn(Action<GameServer.Server> answers = null)
-        {
-            var game = new GameSession(answers);
-            game.Wait(3);
-            game.Run("toggle UiLogin/Toggle on\nclick UiLogin/BtnLoginWechat");
-            game.Wait(6);
-            return game;
-        }
-
         static string[] Do(GameSession game, string commands)
         {
             Assert.Equal("", game.Run(commands));
             game.Wait(1);
             return Lines(game.Show());
         }
-
-        static string Body(GameSession game, string endpoint) { return game.Server.Requests.Last(r => r.Endpoint == endpoint).Body; }
 
         [Fact]
         public void FriendTabCollectsOneBubbleThenAll()
@@ -45,7 +33,7 @@ namespace Game.Tests
             Assert.Contains("UiFriendship/BtnGetAll [Button]", screen); // 5 bubbles > show_onekey_num 3
 
             screen = Do(game, "click UiFriendship/mList/UiItemFriendTribute1/BtnGet");
-            Assert.Contains("\"id\":2", Body(game, "tribute/receive"));
+            Assert.Contains("\"id\":2", game.Body("tribute/receive"));
             Assert.Contains("UiFriendship/TxtTodayEarning [Text] \"0.92元\"", screen);
             Assert.Contains("UiFriendship/TxtAllEarning [Text] \"36.62元\"", screen);
             Assert.Contains(screen, l => l.StartsWith("UiFriendship/TxtGetNumTip [Text] \"已获得<color=#FF8364>3.72元"));
@@ -105,14 +93,14 @@ namespace Game.Tests
         [Fact]
         public void AFullFirstTierSearchesTheServerOnceForAText()
         {
-            var friends = JsonNode.Parse(Answer("tribute/friends.json"));
+            var friends = Answer("tribute/friends");
             var list = friends["data"]["list"].AsArray();
             while (list.Count < 50) list.Add(list[0].DeepClone());
             using var game = LoggedIn(s => s.SetAnswer("tribute/friends", friends.ToJsonString()));
             Do(game, "toggle UiBottomToggles/ToggleDividend on\nwait 1\nclick UiFriendship/MyFriend\nwait 1\nclick UiFriendMyInvite/BtnSearch");
             game.Call(typeof(FriendsLists), nameof(FriendsLists.Search));
             var screen = Do(game, "type UiFriendSearch/InputNameField 100101\nclick UiFriendSearch/BtnSearch");
-            Assert.Equal("{\"like_name\":100101,\"page\":1,\"pagesize\":50}", Body(game, "tribute/search_firend"));
+            Assert.Equal("{\"like_name\":100101,\"page\":1,\"pagesize\":50}", game.Body("tribute/search_firend"));
             Assert.Contains("UiFriendSearch/RootTran/Search(Clone)/ItemPrefab1(Clone)/TxtName [Text] \"阿强<color=#B6B6B6>（待激活）</color>\"", screen);
 
             Do(game, "click UiFriendSearch/BtnSearch");
@@ -132,7 +120,7 @@ namespace Game.Tests
             Assert.Contains(day + "/TxtNum [Text] \"0.8元\"", screen);
 
             screen = Do(game, "click " + day + "/BtnDateLog");
-            Assert.Contains("\"days\":\"20240601\"", Body(game, "tribute/user_tribute_rank"));
+            Assert.Contains("\"days\":\"20240601\"", game.Body("tribute/user_tribute_rank"));
             Assert.Contains("UiFriendShipLog/Txt02 [Text] \"2024/06/01\"", screen);
             Assert.Contains("UiFriendShipLog/RootTran/Tier3(Clone)/ItemPrefab1(Clone)/TxtName [Text] \"阿强\"", screen);
             Assert.DoesNotContain(screen, l => l.Contains("Tier1(Clone)"));
@@ -167,7 +155,7 @@ namespace Game.Tests
         [Fact]
         public void AChannelSeesItsProfits()
         {
-            using var game = LoggedIn(s => s.SetAnswer("tribute/index", Answer("tribute/index.json").Replace("\"is_channel\":0", "\"is_channel\":3")));
+            using var game = LoggedIn(s => s.SetAnswer("tribute/index", Answer("tribute/index").ToJsonString().Replace("\"is_channel\":0", "\"is_channel\":3")));
             var screen = Do(game, "toggle UiBottomToggles/ToggleDividend on");
             Assert.DoesNotContain(screen, l => l.StartsWith("UiFriendship/BtnUpChanel"));
             Assert.Contains("UiFriendship/TxtAllChannelEarning [Text] \"5.2元\"", screen);
@@ -189,12 +177,12 @@ namespace Game.Tests
             Assert.Contains("UiDiamondsGet/mList/UiItemDiamonds2/BtnIsReceive [Button]", screen);
 
             screen = Do(game, "click UiDiamondsGet/mList/UiItemDiamonds0/BtnWatch\nwait 2");
-            Assert.Contains("\"task_id\":1", Body(game, "task/watch_ads"));
+            Assert.Contains("\"task_id\":1", game.Body("task/watch_ads"));
             Assert.Contains("UiDiamondsGet/mList/UiItemDiamonds0/TxtProgress [Text] \"2/5\"", screen);
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"520\"", screen);
 
             screen = Do(game, "click UiDiamondsGet/mList/UiItemDiamonds1/BtnGet\nwait 2");
-            Assert.Contains("\"task_id\":2", Body(game, "task/receive"));
+            Assert.Contains("\"task_id\":2", game.Body("task/receive"));
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"550\"", screen);
             Assert.Contains("UiDiamondsGet/mList/UiItemDiamonds1/BtnIsReceive [Button]", screen);
             Assert.DoesNotContain("UiDiamondsGet/mList/UiItemDiamonds1/BtnGet [Button]", screen);
@@ -211,7 +199,6 @@ namespace Game.Tests
             Assert.DoesNotContain("== UiDiamondDetail", Do(game, "click UiDiamondDetail/BtnBack"));
         }
 
-        static string Answer(string file) { return System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "answers", file)); }
     }
 
     /// <summary>

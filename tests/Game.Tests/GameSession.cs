@@ -2,8 +2,10 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
+using System.Text.Json.Nodes;
 using System.Threading;
 
 namespace Game.Tests
@@ -63,17 +65,46 @@ namespace Game.Tests
             if (mMap) Call(typeof(MapScene), nameof(MapScene.Build));
         }
 
-        /// <summary>Runs a public static method of this test assembly inside the game's context, where it reaches the game's types.</summary>
+        /// <summary>
+        /// Runs a public static method of this test assembly inside the game's context, where it reaches the game's types,
+        /// with the frame loop's SynchronizationContext, as the frame loop runs a tap: an await in it goes on there.
+        /// </summary>
         public object Call(Type type, string method, params object[] args)
         {
             var copy = mContext.LoadFromAssemblyName(type.Assembly.GetName()).GetType(type.FullName, true);
-            return OnFrameLoop(() => copy.GetMethod(method).Invoke(null, args));
+            var install = Load("Stubs").GetType("UnityEngine.PlayerLoop", true).GetMethod("Install");
+            return OnFrameLoop(() => { install.Invoke(null, null); return copy.GetMethod(method).Invoke(null, args); });
         }
 
         /// <summary>Runs Player commands, one a line; gives back what they printed.</summary>
         public string Run(string commands) { return OnFrameLoop(() => mRun(commands)); }
 
         public string Show() { return Run("show"); }
+
+        /// <summary>What show prints, a line each.</summary>
+        public string[] Screen() { return Lines(Show()); }
+
+        /// <summary>The body of the last request the game sent to the endpoint.</summary>
+        public string Body(string endpoint) { return Server.Requests.Last(r => r.Endpoint == endpoint).Body; }
+
+        /// <summary>A session that ticked the agreement and logged in with WeChat: the main screen.</summary>
+        public static GameSession LoggedIn(Action<GameServer.Server> beforeBoot = null)
+        {
+            var game = new GameSession(beforeBoot);
+            game.Run("wait 3\nclick UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat\nwait 8");
+            return game;
+        }
+
+        public static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
+
+        /// <summary>The line that show prints for a toast.</summary>
+        public static string Toast(string text) { return "UiToast/TxtTips [Text] \"" + text + "\""; }
+
+        /// <summary>The server stand-in's default answer of the endpoint.</summary>
+        public static JsonNode Answer(string endpoint)
+        {
+            return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
+        }
 
         public string Wait(double seconds) { return Run("wait " + seconds.ToString(CultureInfo.InvariantCulture)); }
 

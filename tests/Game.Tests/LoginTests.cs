@@ -5,27 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
     public class LoginTests
     {
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
-        static JsonNode Answer(string endpoint)
-        {
-            return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
-        }
-
-        static GameSession LoggedIn(Action<GameServer.Server> beforeBoot = null)
-        {
-            var game = new GameSession(beforeBoot);
-            game.Wait(3);
-            game.Run("click UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat");
-            game.Wait(6);
-            return game;
-        }
-
         [Fact]
         public void WechatLoginLoadsTheMainScreen()
         {

@@ -4,17 +4,16 @@ using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
     public class MainTests
     {
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
         /// <summary>The default answer of an endpoint, edited.</summary>
         static void Answer(GameServer.Server server, string endpoint, Action<JsonNode> edit)
         {
-            var node = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
+            var node = GameSession.Answer(endpoint);
             edit(node);
             server.SetAnswer(endpoint, node.ToJsonString());
         }
@@ -22,9 +21,8 @@ namespace Game.Tests
         /// <summary>Logs in with WeChat into the main screen; closes the notice and, unless kept, the offline earnings.</summary>
         static GameSession LoggedIn(Action<GameServer.Server> answers = null, bool keepOffline = false)
         {
-            var game = new GameSession(answers);
-            game.Wait(3);
-            game.Run("click UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat\nwait 8\nclick UiAnnounce/BtnClose\nwait 1");
+            var game = GameSession.LoggedIn(answers);
+            game.Run("click UiAnnounce/BtnClose\nwait 1");
             if (!keepOffline) game.Run("click UiOnLineBack/BtnClose\nwait 1");
             return game;
         }

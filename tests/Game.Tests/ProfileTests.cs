@@ -10,15 +10,12 @@ using QFramework;
 using QFramework.Example;
 using SuperScrollView;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
     public class ProfileTests
     {
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
-        static string Toast(string text) { return "UiToast/TxtTips [Text] \"" + text + "\""; }
-
         /// <summary>A session logged in with WeChat, on the profile tab; change answers the server's files first.</summary>
         static GameSession Profile(params (string endpoint, Action<JsonNode> change)[] answers)
         {
@@ -26,7 +23,7 @@ namespace Game.Tests
             {
                 foreach (var (endpoint, change) in answers)
                 {
-                    var json = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
+                    var json = Answer(endpoint);
                     change(json);
                     server.SetAnswer(endpoint, json.ToJsonString());
                 }
@@ -51,8 +48,6 @@ namespace Game.Tests
             return log.ToString();
         }
 
-        static string Body(GameSession game, string endpoint) { return game.Server.Requests.Last(r => r.Endpoint == endpoint).Body; }
-
         [Fact]
         public void J31_ProfileShowsTheAccountAndSavesOncePerWait()
         {
@@ -64,7 +59,7 @@ namespace Game.Tests
 
             game.Run("click UiMyView/BtnSave\nwait 1");
             Assert.Contains(Toast("保存成功"), Lines(game.Show()));
-            Assert.Contains("\"other_booth\":\"", Body(game, "report/user_up"));
+            Assert.Contains("\"other_booth\":\"", game.Body("report/user_up"));
             game.Run("wait 3\nclick UiMyView/BtnSave\nwait 0.5");
             Assert.Contains(Toast("保存失败！请勿频繁操作"), Lines(game.Show()));
             Assert.Single(game.Server.Requests, r => r.Endpoint == "report/user_up");
@@ -88,7 +83,7 @@ namespace Game.Tests
             Assert.Contains(Toast("领取成功"), screen);
             Assert.Contains("UiMyLevel/List/Row4/BtnGetReward [Button] disabled", screen);
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"550\"", screen);
-            Assert.Equal("{\"level\":\"4\"}", Body(game, "useraddons/level_reward"));
+            Assert.Equal("{\"level\":\"4\"}", game.Body("useraddons/level_reward"));
             game.Run("click UiMyLevel/BtnBack\nclick UiMyView/BtnMyLevel");
             Assert.Contains("== UiMyLevel", Lines(game.Show()));
         }
@@ -108,7 +103,7 @@ namespace Game.Tests
             screen = Lines(game.Show());
             Assert.Contains("UiMyWathdraw/TxtStatus [Text] \"提现申请已提交\"", screen);
             Assert.Contains("UiMyWathdraw/TxtWithdrawNum [Text] \"¥ 0.3\"", screen);
-            Assert.Equal("{\"id\":\"1\",\"real_name\":\"\"}", Body(game, "pay/pay_user_wx_account"));
+            Assert.Equal("{\"id\":\"1\",\"real_name\":\"\"}", game.Body("pay/pay_user_wx_account"));
             game.Run("click UiMyWathdraw/BtnDone\nwait 1");
             Assert.DoesNotContain("== UiMyWathdraw", Lines(game.Show()));
             Assert.Equal(2, game.Server.Requests.Count(r => r.Endpoint == "money/get_my_money"));
@@ -118,7 +113,7 @@ namespace Game.Tests
             Assert.Contains("UiNotice/TxtTip [Text] \"确认提现1元\"", Lines(game.Show()));
             game.Run("click UiNotice/BtnOK\nwait 1");
             Assert.Contains("UiMyWathdraw/TxtFeeNum [Text] \"¥ 0.03\"", Lines(game.Show()));
-            Assert.Equal("{\"id\":\"2\",\"real_name\":\"\"}", Body(game, "pay/pay_user_aduit"));
+            Assert.Equal("{\"id\":\"2\",\"real_name\":\"\"}", game.Body("pay/pay_user_aduit"));
             game.Run("click UiMyWathdraw/BtnDone\nwait 1");
 
             game.Run("toggle UiMyWallet/TogWechat off\ntoggle UiMyWallet/TogJewels on\nclick UiMyWallet/BtnWithdraw\nwait 1");
@@ -168,7 +163,7 @@ namespace Game.Tests
             var screen = Lines(game.Show());
             Assert.DoesNotContain("== UiMyAuthen", screen);
             Assert.Contains("UiMyWathdraw/TxtStatus [Text] \"提现申请已提交\"", screen);
-            Assert.Equal("{\"id\":\"1\",\"real_name\":\"王小明\"}", Body(game, "pay/pay_user_wx_account"));
+            Assert.Equal("{\"id\":\"1\",\"real_name\":\"王小明\"}", game.Body("pay/pay_user_wx_account"));
         }
 
         [Fact]
@@ -185,7 +180,7 @@ namespace Game.Tests
             screen = Lines(game.Show());
             Assert.Contains(Toast("绑定成功"), screen);
             Assert.DoesNotContain("== UiMyBind", screen);
-            Assert.Equal("{\"invite_code\":\"520131\"}", Body(game, "useraddons/binding_relationship"));
+            Assert.Equal("{\"invite_code\":\"520131\"}", game.Body("useraddons/binding_relationship"));
         }
 
         [Fact]
@@ -241,7 +236,7 @@ namespace Game.Tests
             Assert.Contains(Toast("绑定成功"), screen);
             Assert.DoesNotContain("== UiMyPhone", screen);
             Assert.Contains("UiMySetting/TxtPhone [Text] \"13800138000\"", screen);
-            Assert.Equal("{\"mobile\":13800138000,\"code\":123456}", Body(game, "user/bind_mobile"));
+            Assert.Equal("{\"mobile\":13800138000,\"code\":123456}", game.Body("user/bind_mobile"));
 
             game.Run("click UiMySetting/BtnBindingPhone\nwait 0.5");
             Assert.Contains(Toast("已绑定手机号"), Lines(game.Show()));
@@ -306,7 +301,7 @@ namespace Game.Tests
 
             game.Run("click UiMySignin/cUiList/UiItemSignin0/BtnAccept\nwait 1");
             Assert.Contains(Toast("领取成功"), Lines(game.Show()));
-            Assert.Equal("1", JsonNode.Parse(Body(game, "signin/signin_receive"))["id"].ToString());
+            Assert.Equal("1", JsonNode.Parse(game.Body("signin/signin_receive"))["id"].ToString());
             Assert.Equal(2, game.Server.Requests.Count(r => r.Endpoint == "signin/index"));
         }
 
@@ -324,7 +319,7 @@ namespace Game.Tests
             var screen = Lines(game.Show());
             Assert.Contains(Toast("保存成功"), screen);
             Assert.DoesNotContain("== UiSocialMes", screen);
-            Assert.Equal("{\"wx_account\":\"\",\"qq_account\":\"20240601\",\"is_visible\":\"1\"}", Body(game, "user/social_contact"));
+            Assert.Equal("{\"wx_account\":\"\",\"qq_account\":\"20240601\",\"is_visible\":\"1\"}", game.Body("user/social_contact"));
         }
 
         [Fact]

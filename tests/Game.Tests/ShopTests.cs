@@ -7,6 +7,7 @@ using QFramework.Example;
 using SuperScrollView;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -18,26 +19,15 @@ namespace Game.Tests
             return game.Run(commands + "\nshow").Split('\n', StringSplitOptions.RemoveEmptyEntries);
         }
 
-        static string Toast(string text) { return "UiToast/TxtTips [Text] \"" + text + "\""; }
-
-        static GameSession LoggedIn()
-        {
-            var game = new GameSession();
-            game.Run("wait 3\ntoggle UiLogin/Toggle on\nclick UiLogin/BtnLoginWechat\nwait 6");
-            return game;
-        }
-
-        static string Body(GameSession game, string endpoint) { return game.Server.Requests.Last(r => r.Endpoint == endpoint).Body; }
-
         static int Posts(GameSession game, string endpoint) { return game.Server.Requests.Count(r => r.Endpoint == endpoint); }
 
         // Run in the game's context by GameSession.Call: the entries that the Map scene's buildings (GoStore, GoSale) call,
         // and objects that show prints nothing for.
-        public static void OpenWarehouse(bool common) { PlayerLoop.Install(); UiCenter.Ins.ShowWarehouse(common); }
+        public static void OpenWarehouse(bool common) { UiCenter.Ins.ShowWarehouse(common); }
 
-        public static void OpenSellView() { PlayerLoop.Install(); UiCenter.Ins.ShowSellView(); }
+        public static void OpenSellView() { UiCenter.Ins.ShowSellView(); }
 
-        public static void OpenSnackDraw() { PlayerLoop.Install(); UiCenter.Ins.ShowSnackDrak(); }
+        public static void OpenSnackDraw() { UiCenter.Ins.ShowSnackDrak(); }
 
         public static bool Active(string panel, string field)
         {
@@ -79,7 +69,7 @@ namespace Game.Tests
             var bought = Show(game, "click UiShopBuy/BtnBuy\nwait 0.5");
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"420\"", bought);
             Assert.Contains("UiNewGameMain/TxtCoinNum [Text] \"133.64万\"", bought);
-            Assert.Contains("\"good_id\":1,", Body(game, "shop/buy_foods"));
+            Assert.Contains("\"good_id\":1,", game.Body("shop/buy_foods"));
 
             // 420 diamonds left, 1888 asked: the code's toast, nothing posted
             Assert.Contains(Toast("钻石不足"), Show(game, "click UiShopExternView/ScrollView/UiItemShop5/BtnBuy\nwait 0.5\nclick UiShopBuy/BtnBuy\nwait 0.5"));
@@ -89,10 +79,10 @@ namespace Game.Tests
             Assert.Contains("UiShopExternView/StapleKindList/UiItemStapleKind0/Tog [Toggle] on", staples);
             Assert.Contains("UiShopExternView/StapleLevelList/UiItemStapleLevel0/Tog [Toggle] on", staples);
             Assert.Contains("UiShopExternView/ShopStapleList/UiItemShopStaple0/TxtPrice [Text] \"10\"", staples);
-            Assert.Equal("{\"type\":\"1\",\"level\":\"1\"}", Body(game, "staple/seller_list"));
+            Assert.Equal("{\"type\":\"1\",\"level\":\"1\"}", game.Body("staple/seller_list"));
 
             var after = Show(game, "click UiShopExternView/ShopStapleList/UiItemShopStaple0/BtnClick\nwait 0.5\nclick UiShopBuy/BtnBuy\nwait 0.5");
-            Assert.Equal("{\"order_sn\":\"S202406010001\"}", Body(game, "staple/staple_buy"));
+            Assert.Equal("{\"order_sn\":\"S202406010001\"}", game.Body("staple/staple_buy"));
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"510\"", after);
             Assert.Contains("UiShopExternView/ShopStapleList/UiItemShopStaple0/TxtPrice [Text] \"12\"", after);
         }
@@ -129,7 +119,7 @@ namespace Game.Tests
             Assert.Contains("UiCompStapleTip/TxtCompTip [Text] \"恭喜！合成成功！\"", composed);
             Assert.Contains("UiCompStapleTip/TxtCompLv [Text] \"2级\"", composed);
             Assert.Contains("UiWarehouse/mStapleList/UiItemStaple0/TxtNameAndNum [Text] \"7个\"", composed);
-            Assert.Equal("{\"staple_id\":\"1\"}", Body(game, "staple/staple_compose"));
+            Assert.Equal("{\"staple_id\":\"1\"}", game.Body("staple/staple_compose"));
 
             // the level-2 staple starts at the seller's lowest price, 15 of 10-30
             var trade = Show(game, "click UiCompStapleTip/BtnBuy\nwait 0.5\nclick UiWarehouse/mStapleList/UiItemStaple1/BtnTrade\nwait 0.5");
@@ -137,13 +127,13 @@ namespace Game.Tests
             var listed = Show(game, "click UiCompTrade/BtnOK\nwait 0.5");
             Assert.Contains("UiCompTradeTip/TxtTitle [Text] \"上架成功\"", listed);
             Assert.Contains("UiWarehouse/mStapleList/UiItemStaple1/TxtNameAndNum [Text] \"5个\"", listed);
-            Assert.Equal("{\"staple_id\":\"2\",\"price\":\"15\"}", Body(game, "staple/staple_seller"));
+            Assert.Equal("{\"staple_id\":\"2\",\"price\":\"15\"}", game.Body("staple/staple_seller"));
 
             game.Run("click UiCompTradeTip/BtnOK\nwait 0.5\ntoggle UiWarehouse/TogCommon on\nwait 1");
             var broken = Show(game, "click UiWarehouse/mList/UiItemWerehouse0/BtnDecomp\nwait 0.5\nclick UiCompose/BtnConfirm\nwait 0.5");
             Assert.Contains("UiCompTip/TxtCompName [Text] \"分解获得1级面粉\"", broken);
             Assert.Contains("UiWarehouse/mList/UiItemWerehouse0/TxtNameAndNum [Text] \"肉夹馍:2\"", broken);
-            Assert.Equal("{\"foods_id\":\"1\"}", Body(game, "staple/break_down"));
+            Assert.Equal("{\"foods_id\":\"1\"}", game.Body("staple/break_down"));
         }
 
         [Fact]
@@ -191,7 +181,7 @@ namespace Game.Tests
             Assert.Contains("UiCookWin/TxtName [Text] \"龙须面\"", win);
             Assert.Contains("UiCookWin/mList/UiItemStapleNeed1/TxtLevel [Text] \"2级\"", win);
             Assert.Contains("UiCookTip/TxtCookTip [Text] \"恭喜获得一份龙须面\"", Show(game, "click UiCookWin/BtnCook\nwait 0.5"));
-            Assert.Equal("{\"id\":\"11\"}", Body(game, "staple/make_rare"));
+            Assert.Equal("{\"id\":\"11\"}", game.Body("staple/make_rare"));
 
             // 宫廷炸酱面 lacks its 4级 staple
             game.Run("click UiCookTip/BtnOk\nwait 0.5\nclick UiCookList/RareFoodList/UiItemRareFood1/BtnClick\nwait 1");
@@ -213,7 +203,7 @@ namespace Game.Tests
 
             Assert.Contains("UiSellTip/TxtTip [Text] \"售卖成功后将获得1元\"", Show(game, "click UiSellView/mOderList/UiItemSell1/BtnSell\nwait 0.5"));
             game.Run("click UiSellTip/BtnOK\nwait 1");
-            Assert.Contains("\"order_id\":2,", Body(game, "shop/buy_order"));
+            Assert.Contains("\"order_id\":2,", game.Body("shop/buy_order"));
             Assert.True((bool)game.Call(typeof(ShopTests), nameof(Active), "UiSellSuccedTip", "TranSellDone"));
             Assert.Equal(2, Posts(game, "shop/sell_list"));
 
@@ -225,7 +215,7 @@ namespace Game.Tests
             Assert.Contains(Toast("你还没有此小吃"), Show(game, "click UiSellView/mListRare/UiItemRare1/BtnSell\nwait 0.5"));
             var sold = Show(game, "click UiSellView/mListRare/UiItemRare0/BtnSell\nwait 0.5\nclick UiSellConfirm/BtnOK\nwait 0.5");
             Assert.Contains("UiTxtTip/TxtTitle [Text] \"售卖成功\"", sold);
-            Assert.Equal("{\"id\":11}", Body(game, "staple/seller_rare"));
+            Assert.Equal("{\"id\":11}", game.Body("staple/seller_rare"));
             // its OK only closes it
             Assert.DoesNotContain("== UiCookList", Show(game, "click UiTxtTip/BtnOK\nwait 1"));
             Assert.Equal(0, Posts(game, "staple/foods_rare"));
@@ -245,7 +235,7 @@ namespace Game.Tests
 
             game.Server.SetAnswer("shop/buy_order", "{\"code\":-300,\"msg\":\"请先微信授权\",\"data\":{\"oauth_url\":\"\",\"oauth_qr\":\"https://api.game.example/static/img/oauth_qr.png\"}}");
             var qr = Show(game, "type UiSellAuthen/InputNameField 张三\nclick UiSellAuthen/BtnOK\nwait 0.5");
-            Assert.Contains("\"real_name\":\"张三\"", Body(game, "shop/buy_order"));
+            Assert.Contains("\"real_name\":\"张三\"", game.Body("shop/buy_order"));
             Assert.Contains("UiSellAuthen/TxtTip [Text] \"请用微信扫码进行微信授权\"", qr);
             Assert.Contains("UiSellAuthen/ImgWxAuthen [Image] 1", qr);
             Assert.DoesNotContain("UiSellAuthen/BtnOK [Button]", qr);
@@ -259,7 +249,7 @@ namespace Game.Tests
             game.Wait(1);
             game.Call(typeof(ShopTests), nameof(BuildSellLogScroll));
             var log = Show(game, "click UiSellView/BtnSellDetail\nwait 1");
-            Assert.Equal("{\"page\":\"1\",\"pagesize\":\"50\",\"pnum\":\"0\"}", Body(game, "shop/sell_log"));
+            Assert.Equal("{\"page\":\"1\",\"pagesize\":\"50\",\"pnum\":\"0\"}", game.Body("shop/sell_log"));
             Assert.Equal(4, log.Count(l => l.StartsWith("UiSellView/DetailScroll(Clone)/ItemPrefab1(Clone)/TxtIndex [Text]")));
             Assert.Contains("UiSellView/DetailScroll(Clone)/ItemPrefab1(Clone)/TxtPrice [Text] \"0.3元\"", log);
         }
@@ -277,7 +267,7 @@ namespace Game.Tests
             Assert.Contains("UiSnackDrawGet/TxtGetType [Text] \"恭喜获得1份臭豆腐\"", got);
             Assert.Contains("UiSnackDrawGet/TxtBtn [Text] \"去售卖\"", got);
             Assert.Equal("臭豆腐", game.Call(typeof(ShopTests), nameof(Highlighted)));
-            Assert.Contains("\"other_booth\":\"1:30:1|2:26:1|3:18:1|4:12:1|5:10:1|6:6:1\"", Body(game, "shop/lottery_result_v2"));
+            Assert.Contains("\"other_booth\":\"1:30:1|2:26:1|3:18:1|4:12:1|5:10:1|6:6:1\"", game.Body("shop/lottery_result_v2"));
             Assert.Contains("== UiSellView", Show(game, "click UiSnackDrawGet/BtnGet\nwait 0.5"));
 
             // the staple draw leads to the warehouse's staples

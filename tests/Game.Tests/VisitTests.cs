@@ -8,19 +8,13 @@ using System.Threading;
 using QFramework;
 using QFramework.Example;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
     public class VisitTests
     {
         const string Coins = "UiNewGameMain/TxtCoinNum [Text] ";
-
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
-        static JsonNode Answer(string endpoint)
-        {
-            return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
-        }
 
         /// <summary>The home page with one fixed prize for a visitor role (0 courier, 1 take-out, 2 rich man, 3 scholar).</summary>
         static (string, JsonNode) Prize(int role, string type, int num)
@@ -54,29 +48,15 @@ namespace Game.Tests
             return game;
         }
 
-        /// <summary>Runs in the frame loop's SynchronizationContext, as the frame loop runs a tap: an await goes on there.</summary>
-        static T OnLoop<T>(GameSession game, Func<T> call)
-        {
-            var saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext((SynchronizationContext)game.Call(typeof(Visitors), nameof(Visitors.FrameLoop)));
-            try { return call(); }
-            finally { SynchronizationContext.SetSynchronizationContext(saved); }
-        }
-
         static string[] Play(GameSession game, string commands)
         {
-            return Lines(OnLoop(game, () => game.Run(commands)));
+            return Lines(game.Run(commands));
         }
 
         /// <summary>Calls the member of Visitors that stands for the button or the street object.</summary>
         static void Open(GameSession game, string visitor)
         {
-            OnLoop(game, () => game.Call(typeof(Visitors), visitor));
-        }
-
-        static string Sent(GameSession game, string endpoint)
-        {
-            return game.Server.Requests.Last(r => r.Endpoint == endpoint).Body;
+            game.Call(typeof(Visitors), visitor);
         }
 
         [Fact]
@@ -119,7 +99,7 @@ namespace Game.Tests
             Assert.DoesNotContain("== UiLuckyWheelTip", screen);
             Assert.Contains("UiToast/TxtTips [Text] \"获得转盘券X5\"", screen);
             Assert.Contains("UiLuckyWheelView/TxtNum [Text] \"X5\"", screen);
-            Assert.Contains("\"ads_type\":\"draw_addtimes\"", Sent(game, "report/adsup"));
+            Assert.Contains("\"ads_type\":\"draw_addtimes\"", game.Body("report/adsup"));
         }
 
         [Fact]
@@ -148,7 +128,7 @@ namespace Game.Tests
             Assert.Contains("UiDlgTipsOnDraw/TxtGetNum [Text] \"即将消耗<color=#FC351B>10</color>分开启\\n初级大转盘\"", screen);
 
             screen = Play(game, "click UiDlgTipsOnDraw/BtnGet\nwait 6\nshow");
-            Assert.Equal("{\"type\":\"1\"}", Sent(game, "diamondlottery/get_reward"));
+            Assert.Equal("{\"type\":\"1\"}", game.Body("diamondlottery/get_reward"));
             Assert.Contains("UiDlgGet/TxtGetNum [Text] \"恭喜获得<color=#DF6643>5</color>钻石\"", screen);
             Assert.Contains("UiLuckyWheelJewel/TxtCoin [Text] \"当前积分：<color=#FF3B5B>20分</color>\"", screen);
             screen = Play(game, "click UiDlgGet/BtnGet\nwait 3\nshow");
@@ -169,11 +149,11 @@ namespace Game.Tests
             var screen = Play(game, "wait 1\nclick UiMillionaire/BtnWatch\nwait 3\nshow");
             Assert.DoesNotContain("== UiMillionaire", screen);
             Assert.Contains("UiMillionaireGet/TxtGetNum [Text] \"钻石+10\"", screen);
-            Assert.Contains("\"ads_id\"", Sent(game, "report/get_rich_reward"));
+            Assert.Contains("\"ads_id\"", game.Body("report/get_rich_reward"));
 
             screen = Play(game, "click UiMillionaireGet/BtnGet\nwait 3\nshow");
             Assert.DoesNotContain("== UiMillionaireGet", screen);
-            Assert.Equal("{\"updata\":\"3:10\"}", Sent(game, "report/diamondsup"));
+            Assert.Equal("{\"updata\":\"3:10\"}", game.Body("report/diamondsup"));
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"530\"", screen);
         }
 
@@ -207,7 +187,7 @@ namespace Game.Tests
             using var game = LogIn();
             Open(game, nameof(Visitors.Courier));
             var screen = Play(game, "wait 1\nclick UiEMSView/BtnOne\nwait 1\nclick UiEMSView/BtnWatch\nwait 3\nclick UiEMSView/BtnGet\nwait 0.5\nshow");
-            Assert.Contains("\"ads_id\"", Sent(game, "report/get_express_out"));
+            Assert.Contains("\"ads_id\"", game.Body("report/get_express_out"));
             Assert.Contains("UiToast/TxtTips [Text] \"你还有未领取的快递！\"", screen);
 
             screen = Play(game, "click UiEMSView/BtnTwo\nwait 1\nclick UiEMSView/BtnThree\nwait 1\nshow");
@@ -253,7 +233,7 @@ namespace Game.Tests
             screen = Play(game, "click UiTakeOutTip/BtnWatch\nwait 3\nshow");
             Assert.DoesNotContain("== UiTakeOutTip", screen);
             Assert.Contains("UiTakeoutGet/TxtGetCoin [Text] \"4800\"", screen);
-            Assert.Contains("\"ads_id\"", Sent(game, "report/get_waimai_reward"));
+            Assert.Contains("\"ads_id\"", game.Body("report/get_waimai_reward"));
             screen = Play(game, "click UiTakeoutGet/BtnGet\nwait 8\nshow");
             Assert.DoesNotContain("== UiTakeoutGet", screen);
             Assert.Contains(Coins + "\"129.12万\"", screen);
@@ -280,7 +260,7 @@ namespace Game.Tests
             screen = Play(game, "click UiExlporeDrawView/BtnGetReward\nwait 1\nclick UiExlporeExitTip/BtnOK\nwait 1\nshow");
             Assert.Contains("UiExlporeGetReward/mList/UiItemExlporeExitCard0/TxtRewardCoinNum [Text] \"x1600\"", screen);
             screen = Play(game, "click UiExlporeGetReward/BtnOK\nwait 8\nshow");
-            Assert.Equal("{\"coin\":\"10\",\"diamond\":\"0\",\"prosperity\":\"0\"}", Sent(game, "explore/reward"));
+            Assert.Equal("{\"coin\":\"10\",\"diamond\":\"0\",\"prosperity\":\"0\"}", game.Body("explore/reward"));
             Assert.DoesNotContain("== UiExlporeDrawView", screen);
             Assert.Contains(Coins + "\"128.80万\"", screen);
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"523\"", screen);
@@ -296,7 +276,7 @@ namespace Game.Tests
             Assert.Contains("UiExlporeDrawView/BtnGetReward [Button] disabled", screen);
 
             screen = Play(game, "click UiExlporeExit/BtnResurgence\nwait 3\nshow");
-            Assert.Contains("\"ads_id\"", Sent(game, "explore/relieve"));
+            Assert.Contains("\"ads_id\"", game.Body("explore/relieve"));
             Assert.DoesNotContain("== UiExlporeExit", screen);
             Assert.DoesNotContain(screen, l => l.Contains("UiItemExporeCard1/"));
             Assert.Contains("UiExlporeDrawView/mList/UiItemExporeCard0/BtnOpen [Button]", screen);
@@ -315,12 +295,6 @@ namespace Game.Tests
     /// </summary>
     public static class Visitors
     {
-        public static SynchronizationContext FrameLoop()
-        {
-            UnityEngine.PlayerLoop.Install();
-            return SynchronizationContext.Current;
-        }
-
         public static void DiamondWheel() { VmCenter.GetVm<VmLuckyWheelJewel>().ShowUi(); }
         public static void RichMan() { Singleton<WebCenter>.Instance.ShowMillionaire(); }
         public static void Courier() { Singleton<UiCenter>.Instance.ShowEMSView(); }
