@@ -51,13 +51,13 @@ namespace QFramework.Example
 			TxtTip.Value = item.description;
 			ShowTxtTip.Value = !string.IsNullOrEmpty(item.description);
 
-			// 1 分享 2 看视频 3 激励视频: 已领取 > 可领取 > 去完成
+			// 1 分享 2 看视频 3 激励视频 4 每阶段奖励: 已领取 > 可领取 > 去完成
 			bool received = item.is_receive == 1;
 			bool canGet = !received && item.finish_num >= item.complete_num;
 			ShowBtnIsReceive.Value = received;
 			ShowBtnGet.Value = canGet;
 			ShowBtnInvet.Value = !received && !canGet && item.task_type == "1";
-			ShowBtnWatch.Value = !received && !canGet && item.task_type != "1";
+			ShowBtnWatch.Value = !received && !canGet && (item.task_type == "2" || item.task_type == "3");
 			ShowBtnGo.Value = false;
 			BtnGet.SetEnable();
 			BtnWatch.SetEnable();
