@@ -346,7 +346,6 @@ namespace Game.Tests
 
         static void List<TData, TRow>(string panel) where TData : ScrollDataMgr where TRow : UIElement
         {
-            UnityEngine.PlayerLoop.Install();
             var go = new UnityEngine.GameObject("List");
             go.transform.SetParent(UIKit.GetPanel(panel).transform);
             var view = go.AddComponent<LoopListView2>();
@@ -375,6 +374,6 @@ namespace Game.Tests
         }
 
         /// <summary>The invite-code page: nothing in the game's code opens it.</summary>
-        public static void InviteCode() { UnityEngine.PlayerLoop.Install(); UiCenter.Ins.ShowMyInviteCode(); }
+        public static void InviteCode() { UiCenter.Ins.ShowMyInviteCode(); }
     }
 }
