@@ -412,7 +412,7 @@ public partial class BigVal
     }
     public static string Rand(string start, string end)
     {
-        if (StringMath.isBigger(start, end))
+        if (BigVal.isBigger(start, end))
         {
             string swap = start;
             start = end;

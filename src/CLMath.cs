@@ -69,7 +69,7 @@ public static class CLMath
     /// <summary>
     /// Throws on an empty list, since Range(0, 0) returns 0.
     /// </summary>
-    public static T RollOneByArr<T>(List<T> arr) 
+    public static T RollOneByArr<T>(this List<T> arr) 
     {
         int rollIndex = UnityEngine.Random.Range(0, arr.Count);
         return arr[rollIndex];

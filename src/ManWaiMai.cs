@@ -253,7 +253,7 @@ public class ManWaiMai : PoolObj
         mShop = ShopMng.Instance.mShops[index];
         // The deadline uses the same units as GetUnixTime(10), with cooking_seconds scaled by 10
         // to match. For example, cooking_seconds = 3 puts the end 30 units from now.
-        TimeEndTakeFood = CL.CLMath.GetUnixTime(10) + 10L * mShop.mData.cooking_seconds;
+        TimeEndTakeFood = CLMath.GetUnixTime(10) + 10L * mShop.mData.cooking_seconds;
         NumFoodCur = 0;
         NumFoodMax = 20;
 

@@ -731,14 +731,6 @@ public class UiCenter : Singleton<UiCenter>
     }
 
     /// <summary>
-    /// 设置页签, 同 ShowMySetting
-    /// </summary>
-    public void ShowSetting()
-    {
-        ShowMySetting();
-    }
-
-    /// <summary>
     /// 设置: 拉取用户信息后打开
     /// </summary>
     public async void ShowMySetting()

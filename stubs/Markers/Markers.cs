@@ -27,4 +27,3 @@ namespace CL.Ugui { internal class Marker { } }
 namespace UnityEngine.Rendering { internal class Marker { } }
 namespace UnityEngine.Assertions { internal class Marker { } }
 namespace XLua { internal class Marker { } }
-/// <summary>Imported with "using static" by the rank page, which uses none of its members.</summary>

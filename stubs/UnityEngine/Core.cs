@@ -91,7 +91,6 @@ namespace UnityEngine
                 return sValues;
             }
         }
-        internal static void Forget() { sValues = null; }
         static void Set(string key, object value) { Values[key] = value; Save(); }
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }

@@ -394,14 +394,17 @@ namespace UnityEngine
             mLocalPosition = from.mLocalPosition; mLocalRotation = from.mLocalRotation; mLocalScale = from.mLocalScale;
         }
 
+        /// <summary>A placeholder answers a path that it lacks with new blank children of those names, as its prefab would have carried them.</summary>
         public Transform Find(string n)
         {
             var t = this;
             foreach (var part in n.Split('/'))
             {
                 if (part.Length == 0) continue;
-                t = t.Children.FirstOrDefault(c => c.name == part);
-                if (t == null) return null;
+                var child = t.Children.FirstOrDefault(c => c.name == part);
+                if (child == null && t.gameObject.IsPlaceholder) (child = Placeholder.Prefab(part).transform).SetParentRaw(t);
+                if (child == null) return null;
+                t = child;
             }
             return t;
         }

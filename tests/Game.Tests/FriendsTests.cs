@@ -1,4 +1,4 @@
-// J42-J47: the friend tab (tribute), invited friends and search, tribute log and rank, the channel, diamond tasks, the diamond history
+// The friend tab (tribute), invited friends and search, tribute log and rank, the channel, diamond tasks, the diamond history
 // (the balance history's list is tested with the wallet in ProfileTests).
 using System;
 using System.Collections.Generic;

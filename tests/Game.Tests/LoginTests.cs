@@ -1,4 +1,4 @@
-// J2-J6: logging in (WeChat, phone code, a saved session), loading into the main screen, the notice and the
+// Logging in (WeChat, phone code, a saved session), loading into the main screen, the notice and the
 // real-name check at start.
 using System;
 using System.IO;
@@ -14,8 +14,16 @@ namespace Game.Tests
         [Fact]
         public void WechatLoginLoadsTheMainScreen()
         {
-            using var game = LoggedIn();
+            using var game = new GameSession();
+            game.Wait(3);
+            game.Run("click UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat");
+            game.Wait(0.5);
+            Assert.Contains("== UiLoading", Lines(game.Show()));
+            game.Wait(8);
             var screen = Lines(game.Show());
+            Assert.DoesNotContain("== UiLoading", screen);
+            Assert.Contains("== UiGameEffect", screen);
+            Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/index");
             Assert.Contains("== UiNewGameMain", screen);
             Assert.Contains("== UiBottomToggles", screen);
             Assert.Contains("UiNewGameMain/TxtDiamondNum [Text] \"520\"", screen);
@@ -68,21 +76,6 @@ namespace Game.Tests
             Assert.DoesNotContain("== UiLogin", screen);
             Assert.Single(game.Server.Requests, r => r.Endpoint == "user/wechat_register");
             Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/initParams" && r.Headers["user-token"] == Answer("user/wechat_register")["data"]["userinfo"]["user_token"].GetValue<string>());
-        }
-
-        [Fact]
-        public void LoadingFillsTheBarThenOpensTheMainScreen()
-        {
-            using var game = new GameSession();
-            game.Wait(3);
-            game.Run("click UiUserAgree/BtnAgree\nclick UiLogin/BtnLoginWechat");
-            game.Wait(0.5);
-            Assert.Contains("== UiLoading", Lines(game.Show()));
-            game.Wait(5);
-            var screen = Lines(game.Show());
-            Assert.DoesNotContain("== UiLoading", screen);
-            Assert.Contains("== UiGameEffect", screen);
-            Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/index");
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-// The main screen (J7-J17, J52, J53): its figures, tabs, guide, the hold buttons, the reward-ad jobs and the screens its buttons open.
+// The main screen: its figures, tabs, guide, the hold buttons, the reward-ad jobs and the screens its buttons open.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,9 +1,8 @@
-// J31-J41: the profile tab and the screens its buttons lead to (levels, wallet, real name, inviter's code, settings,
+// The profile tab and the screens its buttons lead to (levels, wallet, real name, inviter's code, settings,
 // phone, invite poster and code, inviter card, sign-in, social contacts).
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using CL;
 using QFramework;
@@ -49,7 +48,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J31_ProfileShowsTheAccountAndSavesOncePerWait()
+        public void ProfileShowsTheAccountAndSavesOncePerWait()
         {
             using var game = Profile();
             var screen = Lines(game.Show());
@@ -66,7 +65,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J32_LevelRowsComeFromTheListAndAClaimPostsTheLevel()
+        public void LevelRowsComeFromTheListAndAClaimPostsTheLevel()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnMyLevel");
@@ -89,7 +88,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J33_WalletWithdrawsExchangesAndListsDetails()
+        public void WalletWithdrawsExchangesAndListsDetails()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnMyWallet\nwait 1");
@@ -154,7 +153,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J34_RealNameGoesOnToTheWithdrawWithTheName()
+        public void RealNameGoesOnToTheWithdrawWithTheName()
         {
             using var game = Profile(("money/get_my_money", a => a["data"]["authentication"] = 0));
             game.Run("click UiMyView/BtnMyWallet\nwait 1\nclick UiMyWallet/BtnWithdraw\nwait 1");
@@ -167,7 +166,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J35_InviterCodeBindsDigitsOnly()
+        public void InviterCodeBindsDigitsOnly()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnBind\nwait 1\ntype UiMyBind/InputNameField 52o131\nclick UiMyBind/BtnOK\nwait 0.5");
@@ -184,7 +183,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J36_SettingsSaveMusicCheckTheVersionRefuseAWrongPhraseAndLogOut()
+        public void SettingsSaveMusicCheckTheVersionRefuseAWrongPhraseAndLogOut()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnSetting\nwait 1\ntoggle UiMySetting/TogVoice off\nclick UiMySetting/BtnCheckUpdate\nwait 0.5");
@@ -221,7 +220,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J37_BoundPhoneShowsInSettings()
+        public void BoundPhoneShowsInSettings()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnSetting\nwait 1\nclick UiMySetting/BtnBindingPhone\nwait 0.5\nclick UiMyPhone/BtnVerifyCode\nwait 0.5");
@@ -243,11 +242,10 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J38_InvitePosterSharesToWeChatAndSavesAPhoto()
+        public void InvitePosterSharesToWeChatAndSavesAPhoto()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnInvite");
-            game.Call(typeof(Host), nameof(Host.PosterIcons));
             game.Wait(1);
             Assert.Equal(3, Lines(game.Show()).Count(l => l.StartsWith("UiMyInviteFriend/pagingScroll/picBase(Clone) [Toggle]")));
 
@@ -261,7 +259,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J39_InviteCodeCopiesAndTheInviterCardShowsTheBoundInviter()
+        public void InviteCodeCopiesAndTheInviterCardShowsTheBoundInviter()
         {
             using var game = Profile();
             game.Call(typeof(Host), nameof(Host.InviteCode));
@@ -288,7 +286,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J40_SigninRowsAndClaim()
+        public void SigninRowsAndClaim()
         {
             using var game = Profile();
             game.Run("click UiNewGameMain/BtnSignin\nwait 1");
@@ -306,7 +304,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J41_SocialContactsSaveAndRefuseBothEmpty()
+        public void SocialContactsSaveAndRefuseBothEmpty()
         {
             using var game = Profile();
             game.Run("click UiMyView/BtnSetting\nwait 1\nclick UiMySetting/BtnSocialMng\nclick UiSocialMgr/BtnSocialSetting\nwait 0.5");
@@ -362,15 +360,6 @@ namespace Game.Tests
         {
             var view = UIKit.GetPanel(panel).transform.Find("List").GetComponent<LoopListView2>();
             for (int i = 0; i < view.ShownItemCount; i++) view.GetShownItemByItemIndex(i).gameObject.name = "Row" + (i + 1);
-        }
-
-        /// <summary>The poster template's head and QR images, from the invite panel's prefab.</summary>
-        public static void PosterIcons()
-        {
-            var paging = UIKit.GetPanel<UiMyInviteFriend>().pagingScroll;
-            var pic = (UnityEngine.UI.Toggle)typeof(PagingScroll).GetField("picBase", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(paging);
-            foreach (var name in new[] { "HeadIcon", "QrIcon" })
-                UnityEngine.Placeholder.Make(typeof(AsyncSpriteLoader), name, pic.transform);
         }
 
         /// <summary>The invite-code page: nothing in the game's code opens it.</summary>

@@ -1,4 +1,4 @@
-// J18-J23: the shop, the warehouse, staples, cooking, selling and the snack draw, through the game's panels.
+// The shop, the warehouse, staples, cooking, selling and the snack draw, through the game's panels.
 using System;
 using System.IO;
 using System.Linq;

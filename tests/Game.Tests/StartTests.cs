@@ -1,8 +1,6 @@
-// J1: the start and the version check, from AppStart to the login screen or the must-update screen.
+// The start and the version check, from AppStart to the login screen or the must-update screen.
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using Xunit;
 using static Game.Tests.GameSession;
 
@@ -25,7 +23,7 @@ namespace Game.Tests
         [Fact]
         public void NewerServerVersionAsksForTheUpdate()
         {
-            var answer = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", "index", "initParams.json")));
+            var answer = Answer("index/initParams");
             answer["data"]["version"] = "9.9.9";
             using var game = new GameSession(server => server.SetAnswer("index/initParams", answer.ToJsonString()));
             game.Wait(3);

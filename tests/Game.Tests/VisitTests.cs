@@ -1,4 +1,4 @@
-// J24-J30: the lucky wheel, the diamond wheel and the street visitors (rich man, courier, scholar, take-out, explorer),
+// The lucky wheel, the diamond wheel and the street visitors (rich man, courier, scholar, take-out, explorer),
 // each started from its button or from the member that its street object calls.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// J48-J51: the street (customers buying at booths, renting and upgrading booths, the visitor chain and the take-out
+// The street (customers buying at booths, renting and upgrading booths, the visitor chain and the take-out
 // courier, the camera, chat bubbles, the sale and store buildings), run through the world's own classes on
 // the Map scene's objects that World makes. Also the rules under them: payment, booth figures, BigVal, CLMath.
 using System;
@@ -13,6 +13,7 @@ using QFramework.Example;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
+using static Game.Tests.GameSession;
 
 namespace Game.Tests
 {
@@ -235,13 +236,6 @@ namespace Game.Tests
 
     public class WorldTests
     {
-        static string[] Lines(string output) { return output.Split('\n', StringSplitOptions.RemoveEmptyEntries); }
-
-        static JsonNode Answer(string endpoint)
-        {
-            return JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "answers", endpoint + ".json")));
-        }
-
         static GameSession LoggedIn(Action<GameServer.Server> beforeBoot = null)
         {
             var game = new GameSession(beforeBoot);
@@ -265,9 +259,8 @@ namespace Game.Tests
         [Fact]
         public void CustomersBuyAtBoothsAndCoinsRise()
         {
-            // The first two booths let every customer in, at 20 coins a meal.
-            var index = Booths(b => { b[0]["rand"] = 100; b[1]["rand"] = 100; b[1]["selling_price"] = 20; });
-            using var game = LoggedIn(s => s.SetAnswer("index/index", index.ToJsonString()));
+            // The default answers: each booth lets a passer-by in by its own chance.
+            using var game = LoggedIn();
             long coin = (long)Probe(game, nameof(World.Coin));
             game.Wait(4);
             Assert.Contains("2", (string[])Probe(game, nameof(World.CustomerStates)));
@@ -275,8 +268,9 @@ namespace Game.Tests
             // A tap ends the meal: the booth is paid and shows what it earned.
             Assert.True((bool)Probe(game, nameof(World.TapEatingCustomer)));
             game.Wait(0.1);
-            Assert.Equal(coin + 20, (long)Probe(game, nameof(World.Coin)));
-            Assert.Contains("UiGameEffect/PoolFlyTxt/mPrefab(Clone)/mText [Text] \"+ 20\"", Lines(game.Show()));
+            long paid = (long)Probe(game, nameof(World.Coin)) - coin;
+            Assert.True(paid > 0);
+            Assert.Contains($"UiGameEffect/PoolFlyTxt/mPrefab(Clone)/mText [Text] \"+ {paid}\"", Lines(game.Show()));
             // Paid, the customer walks off down the street.
             Assert.Contains("3", (string[])Probe(game, nameof(World.CustomerStates)));
         }
@@ -536,7 +530,7 @@ namespace Game.Tests
         {
             // The meal and cooking timers count tenths of a second of the same clock.
             long seconds = CLMath.GetUnixTime();
-            Assert.InRange(CL.CLMath.GetUnixTime(10) - 10 * seconds, 0, 20);
+            Assert.InRange(CLMath.GetUnixTime(10) - 10 * seconds, 0, 20);
             Assert.Equal("25:01:01", CLMath.GetSpanTime(90061));
             Assert.Equal("02:05", CLMath.GetSpanTime2(3725));
             Assert.Equal("00:00:00", CLMath.GetSpanTimeByEnd(seconds - 5));

@@ -9,11 +9,8 @@ namespace QFramework
 	{
 		public abstract string ComponentName { get; }
 
-		protected VmBase mViewModel;
-
 		public virtual void BindVm(VmBase viewmode)
 		{
-			mViewModel = viewmode;
 		}
 
 		public virtual void SetItemData(ItemBase itemData, int itemIndex)
