@@ -24,11 +24,12 @@ public class UiItemWaiMai : PoolObj
 	{
 		TypeEventSystem.Register<EventEndTakeOut>(OnEventEndTakeOut);
 
-		// 外卖做完才能点击, 只有第一次点击打开领取界面
+		// 外卖做完才能点击, 只有第一次点击打开领取界面; 新手引导(106)的外卖小哥做完不离开, 也能点击
 		BtnClick.onClick.AddListener(() =>
 		{
 			MonoSingleton<CtrlCamera>.Instance.PosOld = Vector3.zero;
-			if (!IsEnable)
+			bool guide = DataMng.mUserData.StepCurNovice == 106 && !IsClick && mMan.NumFoodCur >= mMan.NumFoodMax;
+			if (!IsEnable && !guide)
 			{
 				return;
 			}

@@ -27,13 +27,15 @@ namespace Game.Tests
             return game;
         }
 
-        /// <summary>A novice: not yet a seller, below 100 prosperity.</summary>
+        /// <summary>A novice: not yet a seller, below 100 prosperity, a booth to rent and too few coins for it.</summary>
         static void Novice(GameServer.Server server)
         {
             Answer(server, "index/index", n =>
             {
                 n["data"]["possession"]["is_seller"] = false;
+                n["data"]["possession"]["coin"] = 500;
                 n["data"]["street"]["prosperity"] = 50;
+                n["data"]["booth"][0]["status"] = false;
             });
         }
 
@@ -54,29 +56,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void NoviceGuideShowsItsStepLocksTheTabsAndSkips()
+        public void NoviceGuideLocksTheTabsRefusesARentWithoutCoinsAndSkips()
         {
             using var game = LoggedIn(Novice);
             var screen = Lines(game.Show());
-            Assert.Contains("UiNewGuide/TxtStep [Text] \"按住按钮, 提升繁荣度\"", screen);
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"点击空地, 租下第一个摊位\"", screen);
             Assert.DoesNotContain("== UiOnLineBack", screen);
 
             game.Run("click UiBottomToggles/BtnMask");
             Assert.Contains("UiToast/TxtTips [Text] \"请先完成新手教程！\"", Lines(game.Show()));
+            game.Run("click UiNewGuide/BtnRent\nwait 0.2");
+            Assert.Contains("UiToast/TxtTips [Text] \"金币不足\"", Lines(game.Show()));
 
+            // Skipped, the game goes on as for a player past the guide: the tabs unlocked.
             game.Run("click UiNewGuide/BtnSkip\nwait 1");
-            Assert.DoesNotContain("== UiNewGuide", Lines(game.Show()));
-            Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/skip_novice");
-        }
-
-        [Fact]
-        public void RaisingProsperityEndsTheGuidesStep()
-        {
-            using var game = LoggedIn(Novice);
-            game.Run("press UiNewGameMain/BtnExConsume\nrelease UiNewGameMain/BtnExConsume\nwait 1");
-            var screen = Lines(game.Show());
+            screen = Lines(game.Show());
             Assert.DoesNotContain("== UiNewGuide", screen);
-            Assert.Contains("UiNewGameMain/TxtPrograss [Text] \"51\"", screen);
+            Assert.DoesNotContain("UiBottomToggles/BtnMask [Button]", screen);
+            Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/skip_novice");
         }
 
         [Fact]

@@ -229,6 +229,9 @@ namespace Game.Tests
         /// <summary>What a flyer brings: a named customer who pays leaflet_double times.</summary>
         public static void LeafletCustomer() { SpawnTourist.Ins.GetOne("01"); }
 
+        /// <summary>The novice guide's step.</summary>
+        public static int GuideStep() { return DataMng.mUserData.StepCurNovice; }
+
         /// <summary>The holiday double income, as its ad grants it, for the next seconds.</summary>
         public static void DoubleIncome(int seconds) { DataMng.Instance.TimeDouble = CLMath.GetUnixTime() + seconds; }
 
@@ -308,6 +311,60 @@ namespace Game.Tests
             Assert.Contains("UiGameEffect/PoolLvUp/mPrefab(Clone)/Txt [Text] \"Lv.1\"", screen);
             Assert.DoesNotContain("UiGameEffect/PoolPrice/mPrefab(Clone) [Text] \"1000\"", screen);
             Assert.False((bool)Probe(game, nameof(World.TapBooth), 0));
+        }
+
+        [Fact]
+        public void NoviceGuidePlaysThroughFromTheFirstRentToTheLastProsperity()
+        {
+            // A new player: no booth rented, one prosperity below 100, no snack drawn yet; meals and orders take no time.
+            var index = Booths(b => { foreach (var booth in b) { booth["status"] = false; booth["cooking_seconds"] = 0; } });
+            index["data"]["possession"]["is_seller"] = false;
+            index["data"]["possession"]["rand_num"] = 0;
+            index["data"]["street"]["prosperity"] = 99;
+            using var game = LoggedIn(s => s.SetAnswer("index/index", index.ToJsonString()));
+            long coin = (long)Probe(game, nameof(World.Coin));
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"点击空地, 租下第一个摊位\"", Lines(game.Show()));
+            // The guide rents the first two booths itself: a tap on a lot is no rent.
+            Assert.True((bool)Probe(game, nameof(World.TapBooth), 0));
+            game.Wait(0.2);
+            Assert.Equal("lot", Probe(game, nameof(World.BoothLook), 0));
+
+            // The guide's rent takes the first lot; built, its first customer sits down.
+            game.Run("click UiNewGuide/BtnRent\nwait 0.2");
+            Assert.Equal((coin - 1000, 2), ((long)Probe(game, nameof(World.Coin)), (int)Probe(game, nameof(World.GuideStep))));
+            game.Run("click UiBoothGet/BtnOk\nwait 3");
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"点击顾客, 让他马上吃完\"", Lines(game.Show()));
+            Assert.True((bool)Probe(game, nameof(World.TapEatingCustomer)));
+            game.Wait(0.2);
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"继续租下摊位\"", Lines(game.Show()));
+
+            game.Run("click UiNewGuide/BtnRent\nwait 0.2\nclick UiBoothGet/BtnOk\nwait 3");
+            Assert.Equal(5, (int)Probe(game, nameof(World.GuideStep)));
+            for (int i = 2; i < 6; i++)
+            {
+                Assert.True((bool)Probe(game, nameof(World.TapBooth), i));
+                game.Run("wait 0.2\nclick UiBoothGet/BtnOk\nwait 3");
+                Assert.Equal("stand", Probe(game, nameof(World.BoothLook), i));
+            }
+
+            // All six rented, the guide's courier comes to the third booth and stays with his orders done until tapped.
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"外卖小哥来了, 等外卖做好后点击他\"", Lines(game.Show()));
+            Assert.True(Until(game, () => Lines(game.Show()).Contains("UiGameEffect/PoolWaiMai/mPrefab(Clone)/mText [Text] \"20/20\""), 10));
+            game.Run("wait 5\nclick UiGameEffect/PoolWaiMai/mPrefab(Clone)/BtnClick\nclick UiTakeOutTip/BtnWatch\nwait 3\nclick UiTakeoutGet/BtnGet\nwait 1");
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"按住按钮, 提升繁荣度\"", Lines(game.Show()));
+
+            // Prosperity 100 draws the first snack; closing the sale it leads to asks for more prosperity, which ends the guide.
+            game.Run("press UiNewGameMain/BtnExConsume\nrelease UiNewGameMain/BtnExConsume\nwait 1");
+            var screen = Lines(game.Show());
+            Assert.DoesNotContain("== UiNewGuide", screen);
+            Assert.Contains("UiNewGameMain/TxtPrograss [Text] \"100\"", screen);
+            game.Run("click UiSnackDraw/BtnCompound\nwait 11\nclick UiSnackDrawGet/BtnGet\nwait 0.5\nclick UiSellView/BtnClose\nwait 0.5");
+            Assert.Contains("UiNewGuide/TxtStep [Text] \"继续提升繁荣度\"", Lines(game.Show()));
+            game.Run("press UiNewGameMain/BtnExConsume\nrelease UiNewGameMain/BtnExConsume\nwait 1");
+            screen = Lines(game.Show());
+            Assert.DoesNotContain("== UiNewGuide", screen);
+            Assert.Contains("UiNewGameMain/TxtPrograss [Text] \"101\"", screen);
+            Assert.Equal(int.MaxValue, (int)Probe(game, nameof(World.GuideStep)));
         }
 
         [Fact]

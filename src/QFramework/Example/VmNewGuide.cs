@@ -10,15 +10,35 @@ namespace QFramework.Example
 		public VmVec3 PosHand = new VmVec3();
 		public VmBool ShowHand = new VmBool();
 		public VmBtn BtnSkip = new VmBtn();
+		public VmBtn BtnRent = new VmBtn();
+		public VmBool ShowRent = new VmBool();
 
 		public VmNewGuide()
 		{
-			// 跳过引导
+			// 跳过引导: 同引导完成的玩家, 去掉页签遮罩, 开始来访客
 			BtnSkip.DelOnBtn = () =>
 			{
 				Hide(int.MaxValue);
 				WebCenter.SkipNovice();
 				BtnSkip.SetEnable();
+				VmCenter.GetVm<VmBottomToggles>().ShowBtnMask.Value = false;
+				DataMng.Instance.SetNPC(DataMng.Instance.HomeIndex.data.npc_npc);
+			};
+			// 第1、4步: 租下第一个还没租的摊位, 金币不足时提示
+			BtnRent.DelOnBtn = () =>
+			{
+				BtnRent.SetEnable();
+				var shop = System.Array.Find(ShopMng.Instance.mShops, s => !s.mData.status);
+				if (shop == null)
+				{
+					return;
+				}
+				if (shop.mData.rent > DataMng.mUserData.Coin)
+				{
+					Singleton<UiCenter>.Instance.ShowToast("金币不足");
+					return;
+				}
+				WebCenter.ReqBoothHire(shop.mData);
 			};
 		}
 
@@ -28,6 +48,7 @@ namespace QFramework.Example
 			DataMng.SaveData();
 			TxtStep.Value = tip;
 			ShowHand.Value = hand;
+			ShowRent.Value = step == 1 || step == 4;
 			UIKit.OpenPanel<UiNewGuide>(UILevel.PopUI);
 		}
 
@@ -66,6 +87,7 @@ namespace QFramework.Example
 		public void PreShowWaiMai()
 		{
 			Show(106, "外卖小哥来了, 等外卖做好后点击他");
+			SpawnWaiMai.Ins.GetOnNewHand();
 		}
 
 		public void ShowStep05()
