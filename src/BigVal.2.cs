@@ -201,6 +201,10 @@ public partial class BigVal
                 res = Add(res, str);
             }
         }
+        while (res.Length > 1 && res.StartsWith("0"))
+        {
+            res = res.Substring(1, res.Length - 1);
+        }
         return res;
     }
 
@@ -421,16 +425,23 @@ public partial class BigVal
 
         string res = "";
 
-        // Int Random.Range excludes its upper bound, so the leading digit is 0 to one below end's
-        // first digit and the others are 0 to 8.
-        res = UnityEngine.Random.Range(0, int.Parse(end.Substring(0, 1))) + "";
-        for (int i = 1; i < end.Length; i++)
+        bool negative;
+        string span = Sub(end, start, out negative);
+        // Int Random.Range excludes its upper bound, so the leading digit is 0 to one below the
+        // span's first digit and the others are 0 to 8.
+        res = UnityEngine.Random.Range(0, int.Parse(span.Substring(0, 1))) + "";
+        for (int i = 1; i < span.Length; i++)
         {
             res += UnityEngine.Random.Range(0, 9) + "";
         }
 
         // All-zero digits give "".
         res = RemoveZero(res);
+        if (res == "")
+        {
+            res = "0";
+        }
+        res = Add(start, res);
 
         return res;
     }
