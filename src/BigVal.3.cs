@@ -125,6 +125,10 @@ public partial class BigVal
         {
             ra *= Mathf.Pow(1000, us);
         }
+        else if (us < 0)
+        {
+            rb *= Mathf.Pow(1000, Math.Abs(us));
+        }
         return FixRealNum(ra - rb, ua, ub);
     }
 
