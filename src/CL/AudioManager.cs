@@ -189,10 +189,9 @@ namespace CL
         {
             if (tran)
             {
-                // Time.timeScale is applied here and again in the wait below, and WaitForSeconds
-                // itself runs on scaled time. At timeScale 1 a 2 s clip waits 2 s.
-                float tmpTime = tran.GetComponent<AudioSource>().clip.length *Time.timeScale;
-                yield return new WaitForSeconds(tmpTime * Time.timeScale);
+                // Audio plays in real time, so the wait runs on unscaled time. A 2 s clip waits 2 s.
+                float tmpTime = tran.GetComponent<AudioSource>().clip.length;
+                yield return new WaitForSecondsRealtime(tmpTime);
                 tran.SetParent(poolGo.transform, false);
                 // When the pool exceeds 10 children, the oldest five are removed. Destroy is
                 // deferred to the end of the frame, so GetChild(0..4) still refers to the original
