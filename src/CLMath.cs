@@ -274,8 +274,9 @@ public static class CLMath
     {
         string[] str1 = now.Split('.');
         string[] str2 = max.Split('.');
-        int now_ver = GetVersionNum(str1);
-        int max_ver = GetVersionNum(str2);
+        int len = Math.Max(str1.Length, str2.Length);
+        int now_ver = GetVersionNum(PadVersion(str1, len));
+        int max_ver = GetVersionNum(PadVersion(str2, len));
         if (max_ver > now_ver)
         {
             return 1;
@@ -293,8 +294,9 @@ public static class CLMath
     {
         string[] str1 = now.Split('.');
         string[] str2 = max.Split('.');
-        int now_ver = GetVersionNum(str1);
-        int max_ver = GetVersionNum(str2);
+        int len = Math.Max(str1.Length, str2.Length);
+        int now_ver = GetVersionNum(PadVersion(str1, len));
+        int max_ver = GetVersionNum(PadVersion(str2, len));
         if (max_ver > now_ver)
         {
             return 1;
@@ -316,6 +318,12 @@ public static class CLMath
             verNum += int.Parse(s2[i]) * (int)Mathf.Pow(100, s2.Length - 1 - i);
         }
         return verNum;
+    }
+    private static string[] PadVersion(string[] s, int len)
+    {
+        string[] r = Enumerable.Repeat("0", len).ToArray();
+        Array.Copy(s, r, s.Length);
+        return r;
     }
     /// <summary>
     /// 计算文本MD5

@@ -20,11 +20,13 @@ namespace Game.Tests
             Assert.Contains(game.Server.Requests, r => r.Endpoint == "index/initParams");
         }
 
-        [Fact]
-        public void NewerServerVersionAsksForTheUpdate()
+        [Theory]
+        [InlineData("9.9.9")]
+        [InlineData("1.1")]
+        public void NewerServerVersionAsksForTheUpdate(string version)
         {
             var answer = Answer("index/initParams");
-            answer["data"]["version"] = "9.9.9";
+            answer["data"]["version"] = version;
             using var game = new GameSession(server => server.SetAnswer("index/initParams", answer.ToJsonString()));
             game.Wait(3);
             var screen = Lines(game.Show());
