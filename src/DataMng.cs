@@ -685,7 +685,12 @@ public class DataMng : MonoSingleton<DataMng>
             if (IsJumpCoinNumber)
             {
                 IsJumpCoinNumber = false;
-                StartCoroutine("StartRun", value);
+                long diff = (long)(value - mFCoin);
+                mFCoin = value;
+                if (diff > 0)
+                {
+                    StartCoroutine("StartRun", diff);
+                }
                 return;
             }
 
@@ -1449,7 +1454,7 @@ public class DataMng : MonoSingleton<DataMng>
         float step = 0;
         // Ten full laps are added so the highlight circles before it stops on the result.
         index += 10 * MySnackDraw.data.Count;
-        while (index >= step)
+        while (index > step)
         {
             // After step 55, each tick advances only 0.4, which slows the highlight near the end.
             // The highlighted slot is (int)step modulo the item count.
@@ -1503,7 +1508,7 @@ public class DataMng : MonoSingleton<DataMng>
     {
         float step = 0;
         index += 10 * mInfoDrawStaple.data.Count;
-        while (index >= step)
+        while (index > step)
         {
             if (step >= 55)
             {

@@ -270,11 +270,15 @@ namespace Game.Tests
             Assert.Contains("\"other_booth\":\"1:30:1|2:26:1|3:18:1|4:12:1|5:10:1|6:6:1\"", game.Body("shop/lottery_result_v2"));
             Assert.Contains("== UiSellView", Show(game, "click UiSnackDrawGet/BtnGet\nwait 0.5"));
 
-            // the staple draw leads to the warehouse's staples
+            // the staple draw leads to the warehouse's staples; with five staples the highlight stops on the prize
+            var five = Answer("staple/staple_lottery");
+            while (five["data"].AsArray().Count > 5) five["data"].AsArray().RemoveAt(5);
+            game.Server.SetAnswer("staple/staple_lottery", five.ToJsonString());
             game.Run("click UiSellView/BtnClose\nwait 1");
             game.Call(typeof(ShopTests), nameof(OpenSnackDraw));
             var staple = Show(game, "wait 1\nclick UiSnackDraw/BtnGo2Staple\nwait 0.5\nclick UiSnackDraw/BtnCompound\nwait 12");
             Assert.Contains("UiSnackDrawGet/TxtGetType [Text] \"恭喜获得2份1级黄酱\"", staple);
+            Assert.Equal("1级黄酱", game.Call(typeof(ShopTests), nameof(Highlighted)));
             Assert.Contains("UiWarehouse/TogRare [Toggle] on", Show(game, "click UiSnackDrawGet/BtnGet\nwait 0.5"));
         }
     }
