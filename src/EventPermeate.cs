@@ -37,8 +37,9 @@ public class EventPermeate : MonoBehaviour , IPointerClickHandler, IPointerDownH
     /// <param name="eventData"></param>
     public void OnPointerClick(PointerEventData eventData)
     {
-        // A click sends submit first and then click, both to the same target.
-        PassEvent(eventData, ExecuteEvents.submitHandler);
+        // A click sends submit first, only when the target has no click handler, and then click.
+        if (target == null || !ExecuteEvents.CanHandleEvent<IPointerClickHandler>(target))
+            PassEvent(eventData, ExecuteEvents.submitHandler);
         PassEvent(eventData, ExecuteEvents.pointerClickHandler);
     }
 

@@ -103,6 +103,16 @@ namespace UnityEngine.EventSystems
             }
             return handled;
         }
+
+        /// <summary>True if target has an active, enabled component that implements T.</summary>
+        public static bool CanHandleEvent<T>(GameObject target) where T : IEventSystemHandler
+        {
+            foreach (var c in target.GetComponents<Component>())
+            {
+                if (c is T && !(c is Behaviour b && !b.isActiveAndEnabled)) return true;
+            }
+            return false;
+        }
     }
 
     /// <summary>Its entries are set in scenes; nothing here adds any.</summary>
