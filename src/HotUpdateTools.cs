@@ -40,7 +40,7 @@ public class HotUpdateTools
 
     private static  string WWWPath2FilePath(string wwwpath)
     {
-        System.Text.RegularExpressions.Match m = new System.Text.RegularExpressions.Regex("^file:/+").Match(wwwpath);
+        System.Text.RegularExpressions.Match m = new System.Text.RegularExpressions.Regex("^file:/+(?=[A-Za-z]:)|^file:/*(?=/)").Match(wwwpath);
         if (m.Success)
         {
             return wwwpath.Replace(m.Value, "");
