@@ -295,7 +295,7 @@ public static class IOHelper
         {
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                        tmpReutrn = "file://" + Application.streamingAssetsPath + "/Raw/" + path;
+                        tmpReutrn = "file://" + Application.streamingAssetsPath + "/" + path;
             }
             else
             {
