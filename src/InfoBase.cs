@@ -541,12 +541,12 @@ public class DataBonusFriend
     public int active_power;
 
     /// <summary>
-    /// This inserts the list into itself at Count - 2 and ignores any other source. Fewer than 2
-    /// elements gives a negative index, which throws ArgumentOutOfRangeException.
+    /// This inserts the given list into the field list at Count - 2, or at index 0 when the field
+    /// list has fewer than 2 elements.
     /// </summary>
     public void AddMsg(List<ItemBonusFriend> list)
     {
-        list.InsertRange(list.Count - 2, list);
+        this.list.InsertRange(Math.Max(0, this.list.Count - 2), list);
     }
     public List<ItemBonusFriend> list = new List<ItemBonusFriend>();
 }

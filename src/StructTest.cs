@@ -1032,8 +1032,8 @@ public class InfoTributeIndex : InfoBase
     public void AddMsg(List<ItemTributeFiend> list)
     {
         // Inserts before the last existing entry, not after it, so the old last item stays at the
-        // end. An empty list gives index -1 and throws.
-        this.data.list_friends.InsertRange(this.data.list_friends.Count - 1, list);
+        // end. An empty list takes the new items at index 0.
+        this.data.list_friends.InsertRange(Math.Max(0, this.data.list_friends.Count - 1), list);
     }
 }
 
@@ -1077,8 +1077,8 @@ public class InfoFriendList : InfoBase
     public void AddMsg(List<ItemFriend> list)
     {
         // Same insertion rule as the tribute list: new items go before the last entry, and an
-        // empty list throws.
-        this.data.list_friends.InsertRange(this.data.list_friends.Count - 1, list);
+        // empty list takes them at index 0.
+        this.data.list_friends.InsertRange(Math.Max(0, this.data.list_friends.Count - 1), list);
     }
 }
 
