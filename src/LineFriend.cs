@@ -578,9 +578,8 @@ public class DataMine
         if (num <= 0 || type <= 0)
             return;
         UpJewel tempJewel = new UpJewel(num, type);
-        // While a report is in flight, new amounts are dropped rather than queued. The list is not
-        // touched, so a Clear() after the await cannot remove amounts added during the request.
-        if (!isUpJewel)
+        // New amounts are always queued. After a report only the amounts that were sent are
+        // removed, so amounts added during the request stay queued.
         {
             bool isMatch = false;
             foreach (var item in ListJewelUp)
@@ -603,18 +602,20 @@ public class DataMine
 
     /// <summary>
     /// async void, so callers cannot await it and exceptions are not observed. Each call sends the
-    /// whole queue.
+    /// whole queue, unless a report is already in flight.
     /// </summary>
     public async void ReportJewel()
     {
-        if(ListJewelUp.Count <= 0)
+        if(ListJewelUp.Count <= 0 || isUpJewel)
         {
             return;
         }
         string jewelStr = "";
+        List<UpJewel> sent = new List<UpJewel>();
         foreach (var item in ListJewelUp)
         {
             jewelStr += string.Format("{0}:{1}|", item.type, item.Jewel);
+            sent.Add(new UpJewel(item.Jewel, item.type));
         }
         // Removes the trailing '|', e.g. "1:5|2:8|" becomes "1:5|2:8". The empty-list return above
         // keeps Remove from getting -1.
@@ -624,11 +625,11 @@ public class DataMine
         isUpJewel = true;
         var spiteInfo = await WebUtil.PostSlience<InfoTiny>("report/diamondsup", ExternMethod.GetJsonArgs(strReportData));
         isUpJewel = false;
-        // Code -500 also clears the queue, so those amounts are discarded rather than retried. Any
+        // Code -500 also removes the sent amounts, so those are discarded rather than retried. Any
         // other failure keeps them for the next report.
         if (spiteInfo.success || -500 == spiteInfo.code)
         {
-            ListJewelUp.Clear();
+            RemoveSentJewel(sent);
             // After success, the server's total replaces the local diamond value.
             MonoSingleton<DataMng>.Instance.FJewel = spiteInfo.data.diamond;
         }
@@ -650,9 +651,11 @@ public class DataMine
             return infoFail;
         }
         string jewelStr = "";
+        List<UpJewel> sent = new List<UpJewel>();
         foreach (var item in ListJewelUp)
         {
             jewelStr += string.Format("{0}:{1}|", item.type, item.Jewel);
+            sent.Add(new UpJewel(item.Jewel, item.type));
         }
         jewelStr = jewelStr.Remove(jewelStr.Length - 1);
         string strReportData = "updata=" + jewelStr;
@@ -662,7 +665,7 @@ public class DataMine
         isUpJewel = false;
         if (spiteInfo.success || -500 == spiteInfo.code)
         {
-            ListJewelUp.Clear();
+            RemoveSentJewel(sent);
             MonoSingleton<DataMng>.Instance.FJewel = spiteInfo.data.diamond;
         }
         if (-500 == spiteInfo.code)
@@ -672,6 +675,22 @@ public class DataMine
         // The response is parsed as InfoTiny, so this returns null unless T is InfoTiny or a base
         // of it.
         return spiteInfo as T;
+    }
+
+    private void RemoveSentJewel(List<UpJewel> sent)
+    {
+        foreach (var s in sent)
+        {
+            foreach (var item in ListJewelUp)
+            {
+                if (item.type == s.type)
+                {
+                    item.Jewel -= s.Jewel;
+                    break;
+                }
+            }
+        }
+        ListJewelUp.RemoveAll(x => x.Jewel <= 0);
     }
 
     public int UserID = -1;
