@@ -63,11 +63,13 @@ public class AiBase : PoolObj
         // Kills the running sequence so two paths never drive the same transform.
         mSeq.Kill(false);
         mSeq = DOTween.Sequence();
+        Vector3 prevPos = transform.localPosition;
         for (int i = 0; i < pos.Length; i++)
         {
             // Duration is distance over Speed, so every leg moves at the same pace; Speed must not
-            // be zero.
-            float time = Vector3.Distance(transform.position, pos[i]) / Speed;
+            // be zero. Each leg is measured from the previous waypoint in the tween's local space.
+            float time = Vector3.Distance(prevPos, pos[i]) / Speed;
+            prevPos = pos[i];
             mSeq.Append(transform.DOLocalMove(pos[i], time)
                   .SetEase(Ease.Linear));
             // The facing sign comes from the current position, not the previous target, since each

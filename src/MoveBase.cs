@@ -88,11 +88,12 @@ public partial class MoveBase : CL.PoolObj {
         MoveEnd = false;
         // MoveType 1 hands movement to the tween; FixedUpdate then leaves the position alone.
         MoveType = 1;
+        Vector3 prevPos = transform.localPosition;
         for (int i = 0; i < pos.Length; i++) {
-            // Distance is measured from the current position for every waypoint, not from the
-            // previous waypoint. The tween uses local positions, so duration only matches Speed
-            // when world and local space agree.
-            float dis = Vector3.Distance(transform.position, pos[i]);
+            // Distance is measured from the previous waypoint (the current local position for the
+            // first one), in the same local space the tween uses.
+            float dis = Vector3.Distance(prevPos, pos[i]);
+            prevPos = pos[i];
             // Speed must be non-zero. For example, a distance of 3 at Speed 1.5 gives a 2-second
             // segment.
             float duration = dis / Speed;
@@ -124,8 +125,10 @@ public partial class MoveBase : CL.PoolObj {
         MoveEnd = false;
         MoveType = 1;
         Sequence seqMan = DOTween.Sequence();
+        Vector3 prevSitePos = transform.localPosition;
         for (int i = 0; i < pos.Length; i++) {
-            float dis = Vector3.Distance(transform.localPosition, pos[i]);
+            float dis = Vector3.Distance(prevSitePos, pos[i]);
+            prevSitePos = pos[i];
             float duration = dis / Speed;
             seqMan.Append(transform.DOLocalMove(pos[i], duration).SetEase(Ease.Linear));
             // Always faces the same way when walking to a seat, whatever the direction of travel.
