@@ -72,5 +72,11 @@ public class NavBgBlackFit
                 UIKit.HidePanel<UiBgBlack>();
             });
         }
+        else
+        {
+            // Move the backdrop back beneath the popup that is now on top.
+            Transform topPanel = UIKit.GetPanel(UiPanels.Peek()).transform;
+            UIKit.GetPanel<UiBgBlack>().transform.SetSiblingIndex(topPanel.GetSiblingIndex());
+        }
     }
 }
