@@ -80,15 +80,15 @@ public class PagingScroll : MonoBehaviour, IBeginDragHandler, IEndDragHandler
             }
         }
 
-        // Clamps to a real child index. childCount includes the hidden picBase template, so the
-        // upper limit can be one past the last poster.
+        // Clamps to a poster index. The hidden picBase template is not counted, so the upper
+        // limit is the last poster.
         if (pageIndex <= 0)
         {
             pageIndex = 0;
         }
-        else if (pageIndex > layout.transform.childCount - 1)
+        else if (pageIndex > togs.Count - 1)
         {
-            pageIndex = layout.transform.childCount - 1;
+            pageIndex = Mathf.Max(togs.Count - 1, 0);
         }
 
         oldPageindex = prevPageIndex;
@@ -174,10 +174,10 @@ public class PagingScroll : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public void SetInvitePic(List<DataBg> listBg)
     {
         // New toggles are made only when there are fewer than the list needs, and then the loop
-        // adds a full set for listBg. Existing toggles are never updated or removed.
+        // adds only the missing ones. Existing toggles are never updated or removed.
         if (togs.Count < listBg.Count)
         {
-            for (var i = 0; i < listBg.Count; i++)
+            for (var i = togs.Count; i < listBg.Count; i++)
             {               
                 var tog = GameObject.Instantiate<Toggle>(picBase);
                 tog.gameObject.SetActive(true);
