@@ -20,6 +20,7 @@ namespace QFramework.Example
 
 		protected override void OnOpen(IUIData uiData = null)
 		{
+			CancelInvoke();
 			Txt.text = "广告正在加载中，请稍后……";
 			// Cleared before the timeout is scheduled; GoToFailed sets it again through AdsMgr.
 			AdsMgr.IsOffTime = false;
