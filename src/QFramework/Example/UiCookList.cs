@@ -37,6 +37,7 @@ namespace QFramework.Example
 			// refreshes the rows.
 			this.bsCookList.Bind(RareFoodList).For(v => v.ListVm).To(vm => vm.mList.Value);
 			this.bsCookList.Bind(BgClose).For(v => v.onClick).To(vm => vm.BtnClose.OnBtn);
+			this.bsCookList.Bind(BtnClose).For(v => v.onClick).To(vm => vm.BtnClose.OnBtn);
 			this.bsCookList.Build();
 		}
 
