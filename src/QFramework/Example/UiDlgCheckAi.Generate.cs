@@ -71,9 +71,9 @@ namespace QFramework.Example
 			// On each slider change the puzzle piece moves to the handle's x; the slider value
 			// itself is ignored.
 			Slider.onValueChanged.AddListener((val) => {
-				// GetPosition gives the handle's position, which is then applied as the piece's
-				// local x, so it only lines up when both share the same parent space.
-				ImgPuzzle.LocalPositionX(Slider.handleRect.GetPosition().x);
+				// The handle's world position is converted into the piece's parent space and
+				// then applied as the piece's local x.
+				ImgPuzzle.LocalPositionX(ImgPuzzle.transform.parent.InverseTransformPoint(Slider.handleRect.position).x);
 			});
 		}
 		
