@@ -27,7 +27,7 @@ namespace QFramework.Example
 			};
 			
 			//push
-			UIKit.OpenPanel<UiDlgGo2Cook>(UILevel.PopUI);
+			UIKit.OpenPanel<UiDlgGo2SaleSpecail>(UILevel.PopUI);
 		}
 	}
 	public class UiDlgGo2SaleSpecailData : UIPanelData
