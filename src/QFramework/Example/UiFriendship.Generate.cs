@@ -205,6 +205,7 @@ namespace QFramework.Example
 		}
 		protected override void OnClose()
 		{
+			TypeEventSystem.Send<EventUnderUi>(new EventUnderUi(){show = false});
 		}
 		protected override void ClearUIComponents()
 		{
