@@ -111,7 +111,7 @@ namespace QFramework.Example
 		
 		protected override void OnOpen(IUIData uiData)
 		{
-			Coin.transform.PositionX(-UIKit.GetPanel<UiNewGameMain>().CoinNode.transform.TransformPoint(Vector3.zero).x);
+			Coin.transform.PositionX(UIKit.GetPanel<UiNewGameMain>().CoinNode.transform.TransformPoint(Vector3.zero).x);
 			Coin.transform.PositionY(UIKit.GetPanel<UiNewGameMain>().CoinNode.transform.TransformPoint(Vector3.zero).y);
 			Diamond.transform.PositionX(UIKit.GetPanel<UiNewGameMain>().DiamondNode.transform.TransformPoint(Vector3.zero).x);
 			Diamond.transform.PositionY(UIKit.GetPanel<UiNewGameMain>().DiamondNode.transform.TransformPoint(Vector3.zero).y);
