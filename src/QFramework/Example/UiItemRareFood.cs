@@ -59,10 +59,12 @@ namespace QFramework.Example
             };
             mList.SetListItem<ItemStapleNeed, VmItemStapleNeed>(item.staple_array);
             // Picks the last ingredient entry so its plus sign can be hidden; with three
-            // ingredients that is index 2. An empty list falls back to index 0, which still
-            // requires at least one entry to exist.
-            VmItemStapleNeed vm = mList.Value[(mList.Value.Count-1)>=0 ?mList.Value.Count - 1 : 0] as VmItemStapleNeed;
-            vm.SetPlus(false);
+            // ingredients that is index 2. An empty list has no entry to hide and is skipped.
+            if (mList.Value.Count > 0)
+            {
+                VmItemStapleNeed vm = mList.Value[(mList.Value.Count-1)>=0 ?mList.Value.Count - 1 : 0] as VmItemStapleNeed;
+                vm.SetPlus(false);
+            }
         }
     }
 
