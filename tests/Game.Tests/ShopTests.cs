@@ -200,6 +200,7 @@ namespace Game.Tests
             var orders = Show(game, "wait 1");
             Assert.Contains("UiSellView/mOderList/UiItemSell1/TxtIndex [Text] \"街坊订单\"", orders);
             Assert.Contains("UiSellView/mOderList/UiItemSell1/mList/UiItemSellType0/TxtPragrass [Text] \"3/2\"", orders);
+            Assert.Contains(orders, l => l.StartsWith("UiSellView/mOderList/UiItemSell2/TxtRemainTime [Text] \"00:59:5"));
 
             Assert.Contains("UiSellTip/TxtTip [Text] \"售卖成功后将获得1元\"", Show(game, "click UiSellView/mOderList/UiItemSell1/BtnSell\nwait 0.5"));
             game.Run("click UiSellTip/BtnOK\nwait 1");

@@ -123,10 +123,14 @@ namespace QFramework.Example
                     // This changes the shared item itself, so the remaining time survives the row
                     // being rebound to the same item.
                     item.space_time--;
+                    TxtRemainTime.Value = CLMath.GetSpanTime(item.space_time);
                 }
                 else
                 {
                     TxtRemainTime.Value = "已结束";
+                    Click = false;
+                    ShowTxtPriceH.Value = false;
+                    ShowTxtPriceL.Value = true;
                     MyTimer.Value = 0;
                 }
             }
