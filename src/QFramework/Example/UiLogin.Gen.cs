@@ -21,7 +21,7 @@ namespace QFramework.Example
             // view-model button entry, so enabling and handling live in the view model.
             bsLogin.Bind(BtnLoginWechat).For(v => v.interactable).To(vm => vm.BtnLogin.Interactable.Value);
             bsLogin.Bind(BtnLoginWechat).For(v => v.onClick).To(vm => vm.BtnLogin.OnBtn);
-            bsLogin.Bind(BtnLoginPhone).For(v => v.interactable).To(vm => vm.BtnAndroidPhone.Interactable.Value);
+            bsLogin.Bind(BtnLoginPhone).For(v => v.interactable).To(vm => vm.BtnPhone.Interactable.Value);
             bsLogin.Bind(BtnLoginPhone).For(v => v.onClick).To(vm => vm.BtnPhone.OnBtn);
             bsLogin.Bind(BtnLoginTourist).For(v => v.interactable).To(vm => vm.BtnTourist.Interactable.Value);
             bsLogin.Bind(BtnLoginTourist).For(v => v.onClick).To(vm => vm.BtnTourist.OnBtn);
