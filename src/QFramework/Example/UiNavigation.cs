@@ -48,11 +48,12 @@ public class UiNavigation : UIPanel
 
 	protected override void OnShow()
     {
+        TypeEventSystem.Send(new EventUnderUi(){show = true});
     }
 
 	protected override void OnHide()
     {
-         // Pairs with the show = true sent in OnOpen.
+         // Pairs with the show = true sent in OnOpen and OnShow.
          TypeEventSystem.Send(new EventUnderUi(){show = false});
     }
 
