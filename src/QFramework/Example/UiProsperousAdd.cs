@@ -125,17 +125,17 @@ namespace QFramework.Example
             // task.
             MonoSingleton<DataMng>.Instance.SetLocalVal(DataMng.UserID + "ProsperousIsCanClick", "0");
             
+            bool isCanClick = false;
             foreach (ItemProsperous temp in info.data)
             {
                 // The local value is read under the user id plus "task" plus the task id.
                 temp.CD_Cur = MonoSingleton<DataMng>.Instance.GetLocalVal(DataMng.UserID + "task" + temp.id);
                 // The first task with a local value above zero that is still unfinished
-                // (finish_num below task_num) sets the flag and stops the loop; CD_Cur is left
-                // unread on later tasks.
-                if (0 < temp.CD_Cur && temp.finish_num < temp.task_num)
+                // (finish_num below task_num) sets the flag; CD_Cur is still read on later tasks.
+                if (!isCanClick && 0 < temp.CD_Cur && temp.finish_num < temp.task_num)
                 {
                     MonoSingleton<DataMng>.Instance.SetLocalVal(DataMng.UserID + "ProsperousIsCanClick","1");
-                    break;
+                    isCanClick = true;
                 }
             }
 
