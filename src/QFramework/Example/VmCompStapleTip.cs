@@ -25,7 +25,7 @@ namespace QFramework.Example
                 BtnClose.Interactable.Value = true;
                 BlackBg.Pop();
             };
-            // Both buttons start disabled and stay that way until UpdateSuccTip enables them. Each
+            // Both buttons start disabled and stay that way until UpdateSuccTip or UpdateCompFail enables them. Each
             // click handler enables its button again before closing.
             BtnClose.Interactable.Value = false;
             BtnComfirm.DelOnBtn = ()=>
@@ -68,7 +68,7 @@ namespace QFramework.Example
         }
 
         /// <summary>
-        /// Leaves the title and the buttons' interactable state as they were, and IconComp keeps
+        /// Leaves the title as it was, enables both buttons, and IconComp keeps
         /// its last sprite even though it is hidden.
         /// </summary>
         public void UpdateCompFail(ItemStaple item)
@@ -77,6 +77,8 @@ namespace QFramework.Example
             TxtCompTip.Value = "很不幸，由于合成中出现了一些问题，\n你损失了" +item.loss_num + "个" + item.level + "级原料";
             IsSucc.Value = false;
             isFail.Value = true;
+            BtnClose.Interactable.Value = true;
+            BtnComfirm.Interactable.Value = true;
         }
     }
 }
