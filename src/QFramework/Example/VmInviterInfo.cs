@@ -66,6 +66,7 @@ namespace QFramework.Example
                 // Does nothing until UpdateFriend has set switchDel; the other fill methods leave
                 // it unchanged.
                 switchDel?.Invoke();
+                BtnSwitch.SetEnable();
             };
 
         }
