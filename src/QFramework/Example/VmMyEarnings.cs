@@ -42,6 +42,7 @@ namespace QFramework.Example
                 // Opens the friend list from the user's own invite view, with both arguments set
                 // to 1.
                 UiCenter.Instance.ShowFriendMyInvite(1,1);
+                BtnMyFriend.Interactable.Value = true;
             };
             BtnInviteFriend.DelOnBtn = delegate () {
                 Debug.Log("邀请好友");
