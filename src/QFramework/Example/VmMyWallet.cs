@@ -48,7 +48,7 @@ namespace QFramework.Example
                 // CurMoneyIndex also sets CurItem. It must run first, because the log and every
                 // later step read CurItem.
                 MoneyIndex = CurMoneyIndex();
-                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem.MoneyId.Value}");
+                Debug.Log($"立即提现 MoneyIndex:{MoneyIndex}, MoneyId:{CurItem?.MoneyId.Value}");
                 if (TogWechat.IsOn.Value)
                 {
                     WithdrawCheck();
