@@ -78,9 +78,8 @@ public class ResManager : CL.MonoSingleton<ResManager>
             }
 
             string urlHash = url.GetHashCode().ToString();
-            // Skips work when the texture already came from this URL; throws if the image has no
-            // texture.
-            if (image.texture.name == urlHash) yield break;
+            // Skips work when the texture already came from this URL.
+            if (image.texture != null && image.texture.name == urlHash) yield break;
 
             string destination = Application.persistentDataPath;
             string PathLocal = $"/download/{urlHash}.png";
@@ -139,8 +138,8 @@ public class ResManager : CL.MonoSingleton<ResManager>
             }
 
             string urlHash = url.GetHashCode().ToString();
-            // Throws if the image has no sprite yet.
-            if (image.sprite.name == urlHash) yield break;
+            // Skips work when the sprite already came from this URL.
+            if (image.sprite != null && image.sprite.name == urlHash) yield break;
             bool bExist = false;
             string dirname = Application.persistentDataPath + "/download/";
             string filename = string.Format("{0}.png", urlHash);
@@ -327,10 +326,11 @@ public class ResManager : CL.MonoSingleton<ResManager>
 
             var www = UnityWebRequestTexture.GetTexture(url);
             await www.SendWebRequest();
-            // Errors are only logged; GetContent below still runs on the failed request.
+            // Errors are logged and yield a null texture.
             if (www.isNetworkError || www.isHttpError)
             {
                 Debug.Log(www.error);
+                return null;
             }
 
             var texture = DownloadHandlerTexture.GetContent(www);
