@@ -12,10 +12,9 @@ public class RewardVideo : AdsReward
 {
     private RewardVideoAd rewardVideoAd;
     /// <summary>
-    /// Static, so one flag is shared by every RewardVideo instance; a load finishing for one slot
-    /// marks all of them ready.
+    /// Per instance, so a load finishing for one slot marks only that slot ready.
     /// </summary>
-    static bool isLoaded = false;
+    private bool isLoaded = false;
     private bool volumeOn = true;
     public RewardVideo(string id) : base(id)
     {
@@ -91,6 +90,7 @@ public class RewardVideo : AdsReward
         Debug.unityLogger.Log(Constants.tagForLog, "ecpm=" + rewardVideoAd.GetECPM());
         Debug.unityLogger.Log(Constants.tagForLog, "ecpm level=" + rewardVideoAd.GetECPMLevel());
         rewardVideoAd.ShowAD();
+        isLoaded = false;
     }
 
     private sealed class ExampleRewardVideoADListener : IRewardVideoAdListener
@@ -102,11 +102,11 @@ public class RewardVideo : AdsReward
         }
 
         /// <summary>
-        /// Sets only the static flag; showing waits until OnVideoCached.
+        /// Sets only the owning instance's flag; showing waits until OnVideoCached.
         /// </summary>
         public void OnAdLoaded()
         {
-            isLoaded = true;
+            mRewardVideo.isLoaded = true;
             String tip = "OnAdLoaded";
             ToastHelper.ShowToast(tip, false);
             Debug.unityLogger.Log(Constants.tagForLog, tip);
