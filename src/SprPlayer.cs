@@ -29,8 +29,9 @@ public class SprPlayer : MonoBehaviour
     }
     protected void Start()
     {
-        // Starts even when PlayOnStart is false; that field is not read.
-        PlayNormal();
+        // Starts only when PlayOnStart is true; the time limit begins at TimeLen.
+        TimeCount = TimeLen;
+        if (PlayOnStart) PlayNormal();
     }
 
     private void ResetData()
@@ -50,12 +51,13 @@ public class SprPlayer : MonoBehaviour
     {
         // The interval is fixed when this is called; changing Speed later does not alter a running
         // cycle. Speed 0 gives an infinite interval.
+        CancelInvoke("Playing");
         InvokeRepeating("Playing", 0f, 1f / Speed);
     }
     public void PlayOnce(float speed = 30)
     {
-        // Previous invokes are not cancelled, so calling a Play method while one is running adds a
-        // second driver.
+        // Previous invokes are cancelled in PlayNormal, so calling a Play method while one is running
+        // restarts the cycle.
         ResetData();
         this.Speed = speed;
         CountPlayMax = 1;
