@@ -94,6 +94,12 @@ namespace SuperScrollView
                 transform.GetComponent<PullToLoadMoreScript>().InitPullLoadMoreScripts();
                 isInit =false;
             }
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -243,6 +249,12 @@ namespace SuperScrollView
                 transform.GetComponent<PullToLoadMoreScript>().InitPullLoadMoreScripts();
                 isInit =false;
             }
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -342,6 +354,12 @@ namespace SuperScrollView
                 isInit = false;
             }
             
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -421,6 +439,12 @@ namespace SuperScrollView
                 isInit = false;
             }
             
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -511,10 +535,10 @@ namespace SuperScrollView
             ui.ContentBg.SetActive(false);
             var vm = VmCenter.GetVm<VmFriendSearch>();
             
-            // The body is built as JSON by hand; like_name is inserted without quotes, so the
-            // server receives whatever raw text was typed.
+            // The body is built as JSON by hand; like_name is written as a quoted, escaped JSON
+            // string.
             string args = string.Format("{{\"like_name\":{0},\"page\":{1},\"pagesize\":{2}}}",
-                vm.TxtSearch.Value ,vm.page1, vm.size);
+                Newtonsoft.Json.JsonConvert.ToString(vm.TxtSearch.Value) ,vm.page1, vm.size);
             Debug.Log(args);
 
             string url = "tribute/search_firend";
@@ -573,6 +597,12 @@ namespace SuperScrollView
                 isInit = false;
             }
             
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -595,7 +625,7 @@ namespace SuperScrollView
             // Load-more resends the current search text, not the text stored in TxtSearched on the
             // last successful search.
             string args = string.Format("{{\"like_name\":{0},\"page\":{1},\"pagesize\":{2}}}",
-                vm.TxtSearch.Value ,vm.page1, vm.size);
+                Newtonsoft.Json.JsonConvert.ToString(vm.TxtSearch.Value) ,vm.page1, vm.size);
             string url = "tribute/search_firend";
 
             FriendMyInvite m  = await WebUtil.Instance.RequestPost<FriendMyInvite>(url,args);
@@ -676,6 +706,12 @@ namespace SuperScrollView
                 isInit =false;
             }
             
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -776,6 +812,12 @@ namespace SuperScrollView
                 isInit =false;
             }
             
+            if (!mIsWaittingRefreshData && mOnRefreshFinished != null)
+            {
+                Action onRefreshFinished = mOnRefreshFinished;
+                mOnRefreshFinished = null;
+                onRefreshFinished();
+            }
             Debug.Log(string.Format(">>>>>>>>>>>>>> DoRefreshDataSource() mItemDataList.Count = {0}", mItemDataList.Count));
         }
 
@@ -877,8 +919,8 @@ namespace SuperScrollView
             this.mIsWaitLoadingMoreData = true;
         }
         /// <summary>
-        /// Both requests are delayed by counting down Time.deltaTime; the refresh callback runs
-        /// right after DoRefreshDataSource starts, before its async fetch has finished.
+        /// Both requests are delayed by counting down Time.deltaTime; the refresh callback is
+        /// raised by DoRefreshDataSource once its async fetch has finished.
         /// </summary>
         public void Update()
         {
@@ -889,10 +931,6 @@ namespace SuperScrollView
                 {
                     this.mIsWaittingRefreshData = false;
                     this.DoRefreshDataSource();
-                    if (this.mOnRefreshFinished != null)
-                    {
-                        this.mOnRefreshFinished();
-                    }
                 }
             }
             if (this.mIsWaitLoadingMoreData)

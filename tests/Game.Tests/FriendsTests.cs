@@ -100,7 +100,7 @@ namespace Game.Tests
             Do(game, "toggle UiBottomToggles/ToggleDividend on\nwait 1\nclick UiFriendship/MyFriend\nwait 1\nclick UiFriendMyInvite/BtnSearch");
             game.Call(typeof(FriendsLists), nameof(FriendsLists.Search));
             var screen = Do(game, "type UiFriendSearch/InputNameField 100101\nclick UiFriendSearch/BtnSearch");
-            Assert.Equal("{\"like_name\":100101,\"page\":1,\"pagesize\":50}", game.Body("tribute/search_firend"));
+            Assert.Equal("{\"like_name\":\"100101\",\"page\":1,\"pagesize\":50}", game.Body("tribute/search_firend"));
             Assert.Contains("UiFriendSearch/RootTran/Search(Clone)/ItemPrefab1(Clone)/TxtName [Text] \"阿强<color=#B6B6B6>（待激活）</color>\"", screen);
 
             Do(game, "click UiFriendSearch/BtnSearch");
