@@ -49,8 +49,7 @@ public  class ToolsHotUpdata : Singleton<ToolsHotUpdata>
                 Directory.CreateDirectory(persistentDataPath);
             }
             await new WaitForEndOfFrame();
-            SaveZip("", url, uwr.downloadHandler.data, null);
-            return true;
+            return SaveZip("", url, uwr.downloadHandler.data, null);
         }
         else
         {
@@ -99,6 +98,7 @@ public  class ToolsHotUpdata : Singleton<ToolsHotUpdata>
                     else
                     {
                         //创建文件
+                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                         fs = File.Create(fileName);
                         int size = 2048;
                         byte[] data = new byte[size];
