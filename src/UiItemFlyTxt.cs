@@ -31,6 +31,7 @@ public class UiItemFlyTxt : PoolObj
     public void Fly(string txt)
     {
         mText.text = "+ "+txt;
+        mText.transform.localPosition = Pos;
         Dragon.AddEventListener(EventObject.COMPLETE, dbDelegate);
         // Scaling by the inverse of Time.timeScale keeps the burst at real-time speed, so at
         // timeScale 0.5 it plays at 2. It would divide by zero while the game is paused.
