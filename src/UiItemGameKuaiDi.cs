@@ -61,9 +61,15 @@ public class UiItemGameKuaiDi : PoolObj
 
 	private void OnEventEndKuaiDi(EventEndKuaiDi e)
 	{
+		if (mMan == null)
+		{
+			return;
+		}
+		CancelInvoke(nameof(LeaveAfterLeave));
 		mMan.PlayWalk();
 		// This needs an NPC position after the courier's current index, or the list lookup throws.
 		mMan.SetNextPos(ChooseMng.Ins.mLisSelPosNPC[mMan.IndexWalkPos + 1]);
+		mMan = null;
 		
 		Restore();
 	}
