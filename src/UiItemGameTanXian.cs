@@ -46,8 +46,14 @@ public class UiItemGameTanXian : PoolObj
     /// </summary>
     void OnEventEndTanXian(EventEndTanXian e)
     {
+        if (mMan == null)
+        {
+            return;
+        }
+        CancelInvoke("LeaveAfterLeave");
         mMan.PlayWalk();
         mMan.SetNextPos(ChooseMng.Ins.mLisSelPosNPC[mMan.IndexWalkPos + 1]);
+        mMan = null;
         Restore();
     }
 
