@@ -47,8 +47,14 @@ public class UiItemGameTuHao : PoolObj
     /// </summary>
     void OnEventEndTuHao(EventEndTuHao e)
     {
+        if (mMan == null)
+        {
+            return;
+        }
+        CancelInvoke("LeaveAfterLeave");
         mMan.PlayWalk();
         mMan.SetNextPos(ChooseMng.Ins.mLisSelPosNPC[mMan.IndexWalkPos + 1]);
+        mMan = null;
         Restore();
     }
 
