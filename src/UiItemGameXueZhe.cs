@@ -36,9 +36,15 @@ public class UiItemGameXueZhe : PoolObj
     /// </summary>
     void OnEventEndQuestion(EventEndQuestion e)
     {
+        if (mMan == null)
+        {
+            return;
+        }
+        CancelInvoke("LeaveAfterLeave");
         mMan.PlayWalk();
         mMan.SetNextPos(ChooseMng.Ins.mLisSelPosNPC[mMan.IndexWalkPos + 1]);
         Restore();
+        mMan = null;
     }
     public void SetMan(ManXueZhe man)
     {
