@@ -14,8 +14,8 @@ public class VmItemStand : VmBase
     public VmBool ShowBuild = new VmBool();
 
     /// <summary>
-    /// ShowBuild is only ever set to true here. On a reused view-model, a stand with a nonzero
-    /// level keeps a previous true value.
+    /// ShowBuild is set to true for a stand with level zero and to false otherwise, so a reused
+    /// view-model does not keep a previous value.
     /// </summary>
     public override void SetItem(ItemBase val)
     {
@@ -27,6 +27,10 @@ public class VmItemStand : VmBase
         if( mv.Lv == 0)
         {
             ShowBuild.Value = true;
+        }
+        else
+        {
+            ShowBuild.Value = false;
         }
     }
 }
