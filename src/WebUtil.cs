@@ -434,7 +434,15 @@ public class WebUtil : QFramework.Singleton<WebUtil>
         }
 
         Debug.Log(postresult);
-        T tempObj = JsonUtility.FromJson<T>(postresult);   
+        T tempObj = null;
+        try
+        {
+            tempObj = JsonUtility.FromJson<T>(postresult);
+        }
+        catch (ArgumentException)
+        {
+            tempObj = null;
+        }
         if (tempObj.IsNull())
         {
             var v=new T
@@ -677,7 +685,15 @@ public class WebUtil : QFramework.Singleton<WebUtil>
         }
         
         Debug.Log(postresult);
-        T tempObj = JsonUtility.FromJson<T>(postresult);
+        T tempObj = null;
+        try
+        {
+            tempObj = JsonUtility.FromJson<T>(postresult);
+        }
+        catch (ArgumentException)
+        {
+            tempObj = null;
+        }
 
         if (tempObj.IsNull())
         {

@@ -187,6 +187,9 @@ namespace UnityEngine
         public static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json)) return null;
+            // Text that is not JSON at all is refused as Unity refuses it.
+            try { Newtonsoft.Json.Linq.JToken.Parse(json); }
+            catch (JsonReaderException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
             var obj = JsonConvert.DeserializeObject(json, type, sSettings);
             SerializedFields.FillNulls(obj, 0);
             return obj;
