@@ -580,20 +580,18 @@ public class DataMine
         UpJewel tempJewel = new UpJewel(num, type);
         // New amounts are always queued. After a report only the amounts that were sent are
         // removed, so amounts added during the request stay queued.
+        bool isMatch = false;
+        foreach (var item in ListJewelUp)
         {
-            bool isMatch = false;
-            foreach (var item in ListJewelUp)
+            if (item.type == type)
             {
-                if (item.type == type)
-                {
-                    isMatch = true;
-                    item.Jewel += num;
-                    break;
-                }
+                isMatch = true;
+                item.Jewel += num;
+                break;
             }
-            if (!isMatch)
-                ListJewelUp.Add(tempJewel);
         }
+        if (!isMatch)
+            ListJewelUp.Add(tempJewel);
         // The displayed diamond value is refreshed before the report, since the server's total
         // only arrives after the await.
         MonoSingleton<DataMng>.Instance.FJewel = MonoSingleton<DataMng>.Instance.mFJewel;

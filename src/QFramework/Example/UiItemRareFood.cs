@@ -62,7 +62,7 @@ namespace QFramework.Example
             // ingredients that is index 2. An empty list has no entry to hide and is skipped.
             if (mList.Value.Count > 0)
             {
-                VmItemStapleNeed vm = mList.Value[(mList.Value.Count-1)>=0 ?mList.Value.Count - 1 : 0] as VmItemStapleNeed;
+                VmItemStapleNeed vm = mList.Value[mList.Value.Count - 1] as VmItemStapleNeed;
                 vm.SetPlus(false);
             }
         }
