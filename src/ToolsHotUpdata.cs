@@ -28,8 +28,7 @@ public  class ToolsHotUpdata : Singleton<ToolsHotUpdata>
 
     public static async Task<string> LoadText(string url)
     {
-        string uri = System.IO.Path.Combine("http://203.0.113.163", "AssetBundles.zip");
-        UnityWebRequest uwr = UnityWebRequest.Post(uri, "");
+        UnityWebRequest uwr = UnityWebRequest.Post(url, "");
         await uwr.SendWebRequest();
 
         return uwr.downloadHandler.text;

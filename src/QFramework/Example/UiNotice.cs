@@ -147,13 +147,13 @@ namespace QFramework.Example
                 Debug.Log("confirm notice");
                 BlackBg.Pop();
                 
-                // Close skips this callback; only confirm runs it, and it runs after the
-                // background is popped so it may open another panel.
-                if (confirmCallback != null) confirmCallback();
                 if (BtnPre != null) BtnPre.Interactable.Value = true;
 
                 ResetContent();
 
+                // Close skips this callback; only confirm runs it, and it runs last, after the
+                // background is popped and the content reset, so it may open another notice.
+                if (confirmCallback != null) confirmCallback();
             };
         }
 
